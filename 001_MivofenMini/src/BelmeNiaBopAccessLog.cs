@@ -1,8 +1,8 @@
-using TatsuzinClient.Common;
-using TatsuzinClient.Bop.Common;
-using TatsuzinClient.Bop.MiniService;
-using TatsuzinClient.Bop.MnCollection.Data;
-using Mivofen.Mini.Forms.D01020;
+using RenratiaClient.Common;
+using RenratiaClient.Bop.Common;
+using RenratiaClient.Bop.MiniService;
+using RenratiaClient.Bop.MnCollection.Data;
+using static Mivofen.Mini.Forms.D01020;
 using Mivofen.Mini.Properties;
 
 namespace Mivofen.Mini

@@ -1,4 +1,4 @@
-using TatsuzinClient.Common;
+using RenratiaClient.Common;
 
 namespace Mivofen.Mini
 {

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Configuration;
-using TatsuzinClient.Common;
+using RenratiaClient.Common;
 
 namespace Mivofen.Mini.Config
 {
@@ -351,7 +351,7 @@ namespace Mivofen.Mini.Config
             string result = String.Empty;
             try
             {
-                result = TatsuzinClient.Common.TccomStringDecrypter.Decrypt(data, key);
+                result = RenratiaClient.Common.TccomStringDecrypter.Decrypt(data, key);
             }
             catch(Exception)
             {

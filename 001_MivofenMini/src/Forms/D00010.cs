@@ -7,7 +7,7 @@ using Mivofen.Common.Utility;
 using Mivofen.Mini.Config;
 using Mivofen.Mini.Forms.Controls;
 using Mivofen.Mini.Properties;
-using TatsuzinClient.Common;
+using RenratiaClient.Common;
 
 namespace Mivofen.Mini.Forms
 {

@@ -27,7 +27,7 @@ namespace Mivofen.Mini.Forms
             }
             catch (Exception error)
             {
-                TatsuzinClient.Common.TccomErrorInfo errorInfo = new TatsuzinClient.Common.TccomErrorInfo();
+                RenratiaClient.Common.TccomErrorInfo errorInfo = new RenratiaClient.Common.TccomErrorInfo();
                 errorInfo.SetErrorMessage(error);
                 // An invalid current password clears all three boxes. An unchanged password clears
                 // only the new ones. Any other error keeps the input as typed.

@@ -1,7 +1,6 @@
 using Mivofen.Common;
 using Mivofen.Common.Controls;
 using Mivofen.Common.Dialog;
-using Mivofen.Common.Properties;
 using Mivofen.Common.Utility;
 using Mivofen.Mini.Config;
 using Mivofen.Mini.Forms.Controls;
@@ -11,9 +10,9 @@ using Mivofen.Mini.Utility;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TatsuzinClient.Bop.MiniService;
-using TatsuzinClient.Bop.MnCollection.Data;
-using TatsuzinClient.Common.Forms;
+using RenratiaClient.Bop.MiniService;
+using RenratiaClient.Bop.MnCollection.Data;
+using RenratiaClient.Common.Forms;
 
 namespace Mivofen.Mini.Forms
 {
@@ -736,7 +735,7 @@ namespace Mivofen.Mini.Forms
                     }
                 }
             }
-            catch(TatsuzinClient.Bop.Common.TccapBopDataNotFoundException)
+            catch(RenratiaClient.Bop.Common.TccapBopDataNotFoundException)
             {
                 // This catch must stay ahead of the general one. The row no longer exists on the
                 // service side.

@@ -11,14 +11,13 @@ using Mivofen.Mini.Utility;
 using System.IO;
 using System.Windows.Forms;
 using Mivofen.Common.ImportExport;
-using Mivofen.Mini.Resources;
 
-using TatsuzinClient.Bop.MnCollection.Data;
-using TatsuzinClient.Bop.MiniService;
+using RenratiaClient.Bop.MnCollection.Data;
+using RenratiaClient.Bop.MiniService;
 using Mivofen.Mini.Forms.Controls;
-using TatsuzinClient.Common.Forms;
-using TatsuzinClient.Bop.Common.Data;
-using TatsuzinClient.Bop.Common;
+using RenratiaClient.Common.Forms;
+using RenratiaClient.Bop.Common.Data;
+using RenratiaClient.Bop.Common;
 
 namespace Mivofen.Mini.Forms {
 

@@ -13,6 +13,16 @@ namespace Mivofen.Mini.Forms
 		#region 初期化
 
 		/// <summary>
+		/// 社員情報の表示ダイアログクラスのインスタンスを初期化する。
+		/// </summary>
+		/// <param name="gridView">呼び出し元の社員情報一覧</param>
+		/// <param name="collectionKeyName">社員情報コレクションのキーネーム</param>
+		public D01100(Mivofen.Common.Controls.DkDataGridView gridView, string collectionKeyName) : base(gridView, collectionKeyName)
+		{
+			this.InitializeComponent();
+		}
+
+		/// <summary>
 		/// TC コンポーネントの初期化
 		/// </summary>
 		public override bool Initialize()
@@ -70,8 +80,8 @@ namespace Mivofen.Mini.Forms
 				employee = null;
 
 				//選択された従業員情報の取得
-				TatsuzinClient.Bop.MnCollection.Data.TccapBopMncEmployeeHeader targetEmployee
-					= (TatsuzinClient.Bop.MnCollection.Data.TccapBopMncEmployeeHeader)this.gridView.Rows[index].Tag;
+				RenratiaClient.Bop.MnCollection.Data.TccapBopMncEmployeeHeader targetEmployee
+					= (RenratiaClient.Bop.MnCollection.Data.TccapBopMncEmployeeHeader)this.gridView.Rows[index].Tag;
 
 				//従業員キー
 				string employkKey = targetEmployee.EmployeeKeyName;
@@ -84,24 +94,24 @@ namespace Mivofen.Mini.Forms
 				try
 				{
 					//ミニサービスからの取得する情報を作る
-					TatsuzinClient.Bop.MiniService.TccapBopMiniService bop = BelmeNiaLoginManager.Instance.GetBopMiniService();
-					// The three document requests run in the order disability, residency,
-					// identification and are passed to Convert in that order; Convert takes them
-					// by position.
+					RenratiaClient.Bop.MiniService.TccapBopMiniService bop = BelmeNiaLoginManager.Instance.GetBopMiniService();
+					// The three document requests run in the order identification front, back,
+					// number confirmation and are passed to Convert in that order; Convert takes
+					// them by position.
 					employee
 						= Mivofen.Mini.Utility.EmployeeDialogUtility.Convert(employkKey,
 						bop.GetEmployeeInfo(this.collectionKeyName, employkKey),
 						bop.GetEmployeeDocument(this.collectionKeyName,
-						employkKey, TatsuzinClient.Bop.MnCollection.Data.TccapBopMncDocumentType.DisabilityPassport),
+						employkKey, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationFrontSide),
 						bop.GetEmployeeDocument(this.collectionKeyName,
-						employkKey, TatsuzinClient.Bop.MnCollection.Data.TccapBopMncDocumentType.ResidencyPassport),
+						employkKey, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationBackSide),
 						bop.GetEmployeeDocument(this.collectionKeyName,
-						employkKey, TatsuzinClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationPassport));
+						employkKey, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.ConfirmationOfIdentificationNumber));
 
 					//成功した
 					return true;
 				}
-				catch(TatsuzinClient.Bop.Common.TccapBopDataNotFoundException)
+				catch(RenratiaClient.Bop.Common.TccapBopDataNotFoundException)
 				{
 					// A missing record means the employee may have been deleted since the list was
 					// built, so IsUpdate is set to have the list redrawn.

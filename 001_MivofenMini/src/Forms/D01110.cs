@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using Mivofen.Mini.Forms.Controls;
 using Mivofen.Common.Utility;
 using Mivofen.Mini.Forms.Controls;
-using Mivofen.Mini.Forms.Utility;
 using Mivofen.Common.Data;
 using Mivofen.Common;
 using Mivofen.Common.Controls;
 
-using TatsuzinClient.Bop.MnCollection.Data;
+using RenratiaClient.Bop.MnCollection.Data;
 
 #endregion
 
@@ -1378,7 +1377,7 @@ namespace Mivofen.Mini.Forms
                 }
             }
             //個人番号
-            if (!FilterUtility.ExistFilter(data.IsEnteredMyNumber, filter.NationalIdentificationNumberKind))
+            if (!FilterUtility.ExistFilter(data.ExistNationalIdentificationNumber, filter.NationalIdentificationNumberKind))
             {
                 return false;
             }
