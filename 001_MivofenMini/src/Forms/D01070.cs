@@ -540,7 +540,7 @@ namespace Mivofen.Mini.Forms {
                     var employee = (TccapBopMncEmployeeMaster)tuple.v;
 
                     var item = new ListViewItem(employee.Self.Code);
-                    item.Tag = new ListItemTuple(tuple.i, employee);
+                    item.Tag = new ListItemTuple(tuple.i, tuple.v);
                     item.SubItems.Add(employee.Self.Name);
                     item.SubItems.Add(DateUtility.ToString(employee.Self.BirthOfDate, Comm.BaseParts.DateTimeTypicalFormats.GGYYMMDD_ZeroPadding));
                     item.SubItems.Add(employee.Self.EMail);

@@ -1,0 +1,119 @@
+// Stand-in for the vendor client library (RenratiaClient): not the vendor's code.
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace RenratiaClient.Common.Forms
+{
+    /// <summary>
+    /// Another running process of this same program, if any.
+    /// </summary>
+    public class TccomPreviousProcess
+    {
+        private const int SW_RESTORE = 9;
+
+        [DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        private static extern bool ShowWindowAsync(IntPtr hWnd, int nCmdShow);
+
+        [DllImport("user32.dll")]
+        private static extern bool IsIconic(IntPtr hWnd);
+
+        public TccomPreviousProcess()
+        {
+            using (var current = Process.GetCurrentProcess())
+            {
+                foreach (var process in Process.GetProcessesByName(current.ProcessName))
+                {
+                    if (this.Process == null && process.Id != current.Id)
+                    {
+                        this.Process = process;
+                    }
+                    else
+                    {
+                        process.Dispose();
+                    }
+                }
+            }
+        }
+
+        /// <summary>The other process, or null when this one is the only one.</summary>
+        public Process Process { get; private set; }
+
+        /// <summary>
+        /// Brings the other process's main window forward where the platform allows; otherwise does nothing.
+        /// </summary>
+        public void Activate()
+        {
+            try
+            {
+                var handle = this.Process == null ? IntPtr.Zero : this.Process.MainWindowHandle;
+                if (handle == IntPtr.Zero)
+                {
+                    return;
+                }
+                if (IsIconic(handle))
+                {
+                    ShowWindowAsync(handle, SW_RESTORE);
+                }
+                SetForegroundWindow(handle);
+            }
+            catch (Exception)
+            {
+                // No window API on this platform.
+            }
+        }
+    }
+
+    /// <summary>
+    /// Restores and saves a form's state, place and size.
+    /// </summary>
+    public class TccomFormLocationManager
+    {
+        /// <summary>
+        /// A form's state and its normal (restore) bounds.
+        /// </summary>
+        public class ViewInfo
+        {
+            public FormWindowState State { get; set; }
+            public Rectangle Rect { get; set; }
+        }
+
+        private readonly Form form;
+
+        public TccomFormLocationManager(Form form)
+        {
+            this.form = form;
+        }
+
+        /// <summary>
+        /// Places the form at the rectangle with the state when the rectangle lies on a screen;
+        /// otherwise the form keeps its designer position.
+        /// </summary>
+        public void Load(FormWindowState state, int x, int y, int width, int height)
+        {
+            var rect = new Rectangle(x, y, width, height);
+            if (width <= 0 || height <= 0 ||
+                !Array.Exists(Screen.AllScreens, screen => screen.Bounds.IntersectsWith(rect)))
+            {
+                return;
+            }
+            this.form.StartPosition = FormStartPosition.Manual;
+            this.form.Bounds = rect;
+            this.form.WindowState = state;
+        }
+
+        public ViewInfo Save()
+        {
+            return new ViewInfo
+            {
+                State = this.form.WindowState,
+                Rect = this.form.WindowState == FormWindowState.Normal ? this.form.Bounds : this.form.RestoreBounds,
+            };
+        }
+    }
+}
