@@ -6,4 +6,4 @@ dotnet build MivofenMini.sln -v q -nologo
 # The print test prints to the PDF printer of CUPS: start the scheduler when it is not running.
 if command -v cupsd >/dev/null && ! pgrep -x cupsd >/dev/null; then cupsd; sleep 2; fi
 out=tests/MivofenMini.Tests/bin/Debug/net48
-MONO_IOMAP=all xvfb-run -a mono "$out/xunit.console.exe" "$out/MivofenMini.Tests.dll" -parallel none "$@"
+MONO_IOMAP=all xvfb-run -a mono "$out/xunit.console.exe" "$out/MivofenMini.Tests.dll" -parallel none -noshadow "$@"
