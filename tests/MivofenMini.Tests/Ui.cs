@@ -36,7 +36,7 @@ namespace Mivofen.Mini.Tests
                 timer.Tick += (s, e) =>
                 {
                     // Each time another window comes on top (a new one, or one whose child closed), the next answer acts on it.
-                    var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
                     if (form == top)
                     {
                         if (DateTime.Now - started > TimeSpan.FromSeconds(60) && error == null)
@@ -119,6 +119,13 @@ namespace Mivofen.Mini.Tests
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Picks a command of the window's system menu, as Windows sends it.</summary>
+        public static void SystemMenu(Form form, int id)
+        {
+            var message = System.Windows.Forms.Message.Create(form.Handle, 0x112, (IntPtr)id, IntPtr.Zero);
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { message });
         }
 
         public static void Click(Control root, string name)
