@@ -149,5 +149,214 @@ namespace Mivofen.Mini.Tests
                 }),
                 Ui.On<D00010>(f => Ui.Click(f, "cancelButton")));
         }
+    
+        private static void ShowMain(params Action<Form>[] answers)
+        {
+            Ui.Run(() => { using (var form = new D01020()) { form.Initialize(); form.ShowDialog(); } }, answers);
+        }
+
+        private static DkDataGridView Grid(Form f)
+        {
+            return Ui.Find<DkDataGridView>(f, "gridView");
+        }
+
+        private static string[] Codes(Form f)
+        {
+            return Grid(f).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+        }
+
+        [Fact]
+        public void J06_ChooseCollectionAtStartAndFromTheMainWindow()
+        {
+            Ui.Reset();
+            Ui.Run(RunMain,
+                SignIn(),
+                Ui.On<D01010>(f =>
+                {
+                    var list = Ui.Find<ListView>(f, "listView");
+                    Assert.Equal(2, list.Items.Count);
+                    list.Items[1].Selected = true;
+                    Ui.Click(f, "okButton");
+                }),
+                Ui.On<D01020>(f =>
+                {
+                    Assert.Equal("2019年度の収集", Ui.Find<Label>(f, "collectionNameLabel").Text);
+                    Assert.False(Ui.Find<ImageButton>(f, "createButton").Enabled);
+                    Ui.Click(f, "selectButton");
+                }),
+                Ui.On<D01010>(f =>
+                {
+                    var list = Ui.Find<ListView>(f, "listView");
+                    Assert.True(list.Items[1].Selected);
+                    list.Items[1].Selected = false;
+                    list.Items[0].Selected = true;
+                    Ui.Click(f, "okButton");
+                }),
+                Ui.On<D01020>(f =>
+                {
+                    Assert.Equal("2020年度以降の収集", Ui.Find<Label>(f, "collectionNameLabel").Text);
+                    Assert.True(Ui.Find<ImageButton>(f, "createButton").Enabled);
+                    Ui.Click(f, "closeButton");
+                }));
+            Assert.False(BelmeNiaLoginManager.Instance.IsLogin());
+        }
+
+        [Fact]
+        public void J07_EmployeeListSortedCountedSearchedAndLogged()
+        {
+            Ui.Reset();
+            Ui.Login();
+            AddEmployee("B2", "乙");
+            AddEmployee("A1", "丙");
+            AddEmployee("A1", "甲");
+            ShowMain(Ui.On<D01020>(f =>
+            {
+                Assert.Equal(new[] { "A1", "A1", "B2" }, Codes(f));
+                Assert.Equal(new[] { "丙", "甲" }, Grid(f).Rows.Cast<DataGridViewRow>().Take(2).Select(r => (string)r.Cells[1].Value));
+                Assert.Equal("3件のデータ", Ui.Find<Label>(f, "counterLabel").Text);
+                Grid(f).Sort(Grid(f).Columns[0], System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal("B2", Codes(f)[0]);
+                var search = Ui.Find<GridViewSearchControl>(f, "searchControl");
+                search.Controls.OfType<TextBox>().Single().Text = "甲";
+                search.Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal("甲", Grid(f).SelectedRows[0].Cells[1].Value);
+                Ui.Click(f, "closeButton");
+            }));
+            Assert.Contains("データの表示", Accesslog());
+        }
+
+        [Fact]
+        public void J08_FilterNarrowsTheListAndResets()
+        {
+            Ui.Reset();
+            Ui.Login();
+            AddEmployee("A1", "甲");
+            AddEmployee("B1", "乙", "要確認");
+            ShowMain(
+                Ui.On<D01020>(f => Ui.Click(f, "filterButton")),
+                Ui.On<D01110>(f =>
+                {
+                    Ui.Find<RadioButton>(f, "employeeStartWithRadioButton").Checked = true;
+                    Ui.Find<DkTextBox>(f, "employeeCodeTextBox").Text = "B";
+                    Ui.Click(f, "okButton");
+                }),
+                Ui.On<D01020>(f =>
+                {
+                    Assert.Equal(new[] { "B1" }, Codes(f));
+                    Assert.Equal("2件中1件のデータが該当しました", Ui.Find<Label>(f, "counterLabel").Text);
+                    Ui.Click(f, "filterButton");
+                }),
+                Ui.On<D01110>(f =>
+                {
+                    Assert.Equal("B", Ui.Find<DkTextBox>(f, "employeeCodeTextBox").Text);
+                    Ui.Click(f, "resetButton");
+                    Assert.True(Ui.Find<RadioButton>(f, "employeeAllRadioButton").Checked);
+                    Ui.Click(f, "okButton");
+                }),
+                Ui.On<D01020>(f =>
+                {
+                    Assert.Equal(2, Grid(f).Rows.Count);
+                    Assert.Equal("2件のデータ", Ui.Find<Label>(f, "counterLabel").Text);
+                    Ui.Click(f, "closeButton");
+                }));
+        }
+
+        [Fact]
+        public void J17_ChangePassword()
+        {
+            Ui.Reset();
+            Ui.Login();
+            Action<D00030, string, string, string> type = (f, current, changed, repeated) =>
+            {
+                Ui.Find<DkTextBox>(f, "passwordTextBox").Text = current;
+                Ui.Find<DkTextBox>(f, "newPasswordTextBox").Text = changed;
+                Ui.Find<DkTextBox>(f, "repeatedPasswordTextBox").Text = repeated;
+                Ui.Click(f, "okButton");
+            };
+            ShowMain(
+                Ui.On<D01020>(f => Ui.SystemMenu(f, 2)),
+                Ui.On<D00030>(f => type(f, "", "", "")),
+                Ui.Message(MsgId.DKMS_10340),
+                Ui.On<D00030>(f => type(f, Ui.Password, "New-Pass2", "Other")),
+                Ui.Message(MsgId.DKMS_10370),
+                Ui.On<D00030>(f => type(f, "wrong", "New-Pass2", "New-Pass2")),
+                Ui.Message(MsgId.DKMS_10380),
+                Ui.On<D00030>(f => type(f, Ui.Password, Ui.Password, Ui.Password)),
+                Ui.Message(MsgId.DKMS_10390),
+                Ui.On<D00030>(f => type(f, Ui.Password, "New-Pass2", "New-Pass2")),
+                Ui.On<D01020>(f => Ui.Click(f, "closeButton")));
+            BelmeNiaLoginManager.Instance.LoginExecute(Ui.ProductCode, Ui.LoginId, "New-Pass2");
+            Assert.True(BelmeNiaLoginManager.Instance.IsLogin());
+        }
+
+        [Fact]
+        public void J18_LostSessionAsksForLoginAgain()
+        {
+            Ui.Reset();
+            Ui.Login();
+            var timer = typeof(D01020).GetField("timerLoginCheck", BindingFlags.Instance | BindingFlags.NonPublic);
+            var tick = typeof(D01020).GetMethod("timerLoginCheck_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
+            ShowMain(
+                Ui.On<D01020>(f =>
+                {
+                    tick.Invoke(f, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(5 * 60 * 1000, ((Timer)timer.GetValue(f)).Interval);
+                    Assert.True(((Timer)timer.GetValue(f)).Enabled);
+                    new RenratiaClient.Mini.Authentication.TccapMiniAuthentication().Logout(
+                        ((RenratiaClient.LoginInfo.TccapLifMiniLoginInfo)typeof(BelmeNiaLoginManager).GetField("miniLoginInfo", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .GetValue(BelmeNiaLoginManager.Instance)).CubeServerInfo.AuthInfo);
+                    tick.Invoke(f, new object[] { null, EventArgs.Empty });
+                }),
+                Ui.Message(MsgId.DKMS_10240),
+                SignIn(),
+                Ui.On<D01020>(f =>
+                {
+                    Assert.True(BelmeNiaLoginManager.Instance.IsLogin());
+                    Assert.True(((Timer)timer.GetValue(f)).Enabled);
+                    Ui.Click(f, "closeButton");
+                }));
+        }
+
+        [Fact]
+        public void J19_CloseLogsOutAndTheWindowComesBackWhereItWas()
+        {
+            Ui.Reset();
+            Ui.Login();
+            ShowMain(Ui.On<D01020>(f =>
+            {
+                f.Bounds = new System.Drawing.Rectangle(40, 30, 700, 500);
+                Ui.Click(f, "closeButton");
+            }));
+            Assert.False(BelmeNiaLoginManager.Instance.IsLogin());
+            BelmeNiaConfigManager.Instance.Write();
+            BelmeNiaConfigManager.Instance.Read();
+            var frame = BelmeNiaConfigManager.Instance.Config.MainFrame;
+            Assert.Equal(new[] { 0, 40, 30, 700, 500 }, new[] { frame.State, frame.LocationX, frame.LocationY, frame.Width, frame.Height });
+            Ui.Login();
+            ShowMain(Ui.On<D01020>(f =>
+            {
+                Assert.Equal(new System.Drawing.Rectangle(40, 30, 700, 500), f.Bounds);
+                Ui.Click(f, "closeButton");
+            }));
+        }
+
+        [Fact]
+        public void J20_HelpButtonsShowTheHelpPage()
+        {
+            // Mono has no help viewer: its Help.ShowHelp says so in a box that names the page.
+            Ui.Reset();
+            Ui.Login();
+            var page = Path.Combine(Application.StartupPath, System.Configuration.ConfigurationManager.AppSettings["helpFileName"]);
+            Assert.True(File.Exists(page));
+            Action<Form> viewer = f => { Assert.Contains(page, Ui.MessageText(f)); f.DialogResult = DialogResult.OK; };
+            ShowMain(
+                Ui.On<D01020>(f => Ui.Click(f, "helpButton")),
+                viewer,
+                Ui.On<D01020>(f => Ui.Click(f, "importButton")),
+                Ui.On<D01040>(f => Ui.Click(f, "helpButton")),
+                viewer,
+                Ui.On<D01040>(f => Ui.Click(f, "cancelButton")),
+                Ui.On<D01020>(f => Ui.Click(f, "closeButton")));
+        }
     }
 }

@@ -15,6 +15,19 @@ namespace Mivofen.Common.Controls
         private static readonly Dictionary<string, Rectangle> savedBounds = new Dictionary<string, Rectangle>();
 
         /// <summary>
+        /// ダイアログの既定: 固定枠、最大化・最小化なし、アイコンとタスクバー表示なし、親の中央に表示。
+        /// </summary>
+        public BaseDialog()
+        {
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+        }
+
+        /// <summary>
         /// true のとき、同じ型のダイアログを次に開いたときに前回の位置とサイズを復元する。
         /// </summary>
         [DefaultValue(false)]
