@@ -136,6 +136,31 @@ namespace Mivofen.Mini.Tests
         }
 
         [Fact]
+        public void J04_MaintenanceStartsTheSetting()
+        {
+            // Mono 6.8 hands no document to the desktop's opener: the page is swapped for a script that records its start.
+            Ui.Reset();
+            var page = Path.Combine(Environment.CurrentDirectory, System.Configuration.ConfigurationManager.AppSettings["maintenanceUrl"]);
+            var original = File.ReadAllBytes(page);
+            var done = page + ".done";
+            File.WriteAllText(page, "#!/bin/sh\ntouch " + done + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + page).WaitForExit();
+            try
+            {
+                Ui.Run(() => { using (var form = new D00010()) form.ShowDialog(); },
+                    Ui.On<D00010>(f => { Ui.Click(f, "maintenanceButton"); Ui.Click(f, "cancelButton"); }));
+                for (var i = 0; i < 50 && !File.Exists(done); i++) System.Threading.Thread.Sleep(100);
+                Assert.True(File.Exists(done));
+            }
+            finally
+            {
+                File.Delete(page);
+                File.WriteAllBytes(page, original);
+                File.Delete(done);
+            }
+        }
+
+        [Fact]
         public void J05_VersionInfoFromTheSystemMenu()
         {
             Ui.Reset();
