@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 using RenratiaClient.Bop.MnCollection.Data;
 using RenratiaClient.Common;
@@ -101,7 +102,11 @@ namespace RenratiaClient.StandIn
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (var stream = new MemoryStream())
             {
-                new XmlSerializer(typeof(List<T>)).Serialize(stream, list);
+                // Entitize keeps a CR of a text (as in CRLF) that reading XML would otherwise drop.
+                using (var writer = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize }))
+                {
+                    new XmlSerializer(typeof(List<T>)).Serialize(writer, list);
+                }
                 File.WriteAllBytes(path, stream.ToArray());
             }
         }
