@@ -11,7 +11,7 @@ namespace Mivofen.Common.Controls
     public class ImageButton : Control, IButtonControl
     {
         private Image normalImage, overImage, pressedImage, disableImage;
-        private bool mouseOver, pressed, isDefault;
+        private bool mouseOver, pressed;
         private string toolTipText = string.Empty;
         private readonly ToolTip toolTip = new ToolTip();
 
@@ -56,10 +56,9 @@ namespace Mivofen.Common.Controls
         [DefaultValue(DialogResult.None)]
         public DialogResult DialogResult { get; set; }
 
-        /// <summary>既定のボタン (AcceptButton) であることを通知する。</summary>
+        /// <summary>既定のボタン (AcceptButton) であることの通知。画像で描くため見た目は変えない。</summary>
         public void NotifyDefault(bool value)
         {
-            this.isDefault = value;
         }
 
         /// <summary>クリックを発生させる。</summary>

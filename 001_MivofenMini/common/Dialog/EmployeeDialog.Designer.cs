@@ -128,10 +128,7 @@ namespace Mivofen.Common.Dialog
             this.Controls.Add(this.bottomPanel);
             this.CancelButton = this.cancelButton;
             this.MinimumSize = new Size(400, 300);
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.FormBorderStyle = FormBorderStyle.Sizable;
             this.bottomPanel.ResumeLayout(false);
             this.windowScrollPanel.ResumeLayout(false);
             this.windowSizePanel.ResumeLayout(false);

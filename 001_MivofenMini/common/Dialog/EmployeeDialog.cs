@@ -226,7 +226,7 @@ namespace Mivofen.Common.Dialog
                     }
 
                     var field = "扶養家族" + (row.Index + 1) + "の";
-                    DateTime birth;
+                    var birth = default(DateTime);
                     if (values[4].Length > 0 && !DateTime.TryParse(values[4], out birth))
                     {
                         this.ShowInputError(field + "生年月日を正しく入力してください。");
@@ -243,7 +243,7 @@ namespace Mivofen.Common.Dialog
                         NameF = values[1],
                         Relationship = values[2],
                         Sex = (DkSex)Math.Max(0, Array.IndexOf(SexNames, values[3])),
-                        BirthOfDate = values[4].Length > 0 ? DateTime.Parse(values[4]).Date : (DateTime?)null,
+                        BirthOfDate = values[4].Length > 0 ? birth.Date : (DateTime?)null,
                         NationalIdentificationNumber = values[5],
                     });
                 }

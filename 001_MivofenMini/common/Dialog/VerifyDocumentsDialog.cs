@@ -48,9 +48,7 @@ namespace Mivofen.Common.Dialog
             var closeButton = new Button { Text = "閉じる", Location = new Point(672, 392), Size = new Size(90, 26), DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             this.Controls.AddRange(new Control[] { this.printButton, closeButton });
             this.CancelButton = closeButton;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.FormBorderStyle = FormBorderStyle.Sizable;
             this.Text = "本人確認書類";
             this.ResumeLayout(false);
         }
@@ -78,7 +76,6 @@ namespace Mivofen.Common.Dialog
                 {
                     var path = Path.Combine(this.folderPath, (SelfImageType)i + SelfControl.GetExtension(data));
                     File.WriteAllBytes(path, data);
-                    data = File.ReadAllBytes(path);
                 }
 
                 var old = this.pictures[i].Image;

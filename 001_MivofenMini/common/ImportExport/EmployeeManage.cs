@@ -288,7 +288,7 @@ namespace Mivofen.Common.ImportExport
                 data[0, column] = this.items[column].Name;
                 for (int row = 0; row < this.lineList.Count; row++)
                 {
-                    string text = ToText(this.items[column], this.lineList[row][column]);
+                    string text = ToText(this.lineList[row][column]);
                     data[row + 1, column] = isCsv ? CsvUtility.GetCellData(text) : text;
                 }
             }
@@ -299,7 +299,7 @@ namespace Mivofen.Common.ImportExport
         /// <summary>
         /// 値を出力の文字列にする
         /// </summary>
-        private static string ToText(Item item, object value)
+        private static string ToText(object value)
         {
             if (value is DateTime date)
             {
@@ -311,10 +311,9 @@ namespace Mivofen.Common.ImportExport
                 return flag ? "1" : "0";
             }
 
-            if (item.Type == ItemType.Sex && value is Enum)
+            if (value is TccapBopMncSexType sex)
             {
-                string name = value.ToString();
-                return name == "Male" ? "男" : name == "Female" ? "女" : string.Empty;
+                return sex == TccapBopMncSexType.Male ? "男" : sex == TccapBopMncSexType.Female ? "女" : string.Empty;
             }
 
             return value?.ToString() ?? string.Empty;
