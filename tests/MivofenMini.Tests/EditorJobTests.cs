@@ -29,7 +29,6 @@ namespace Mivofen.Mini.Tests
         private const string Number4 = "456789012346";
 
         private static string Bin => AppDomain.CurrentDomain.BaseDirectory;
-        private static string AccessLog => Path.Combine(Bin, "renratia", "SRV_BUSINESS_OPERATOR", "GRP000000001", "access.log");
         private static TccapBopMiniService Service => BelmeNiaLoginManager.Instance.GetBopMiniService();
 
         /// <summary>A private field of the form (the editor's controls have no names).</summary>
@@ -45,24 +44,11 @@ namespace Mivofen.Mini.Tests
 
         private static void Press(object owner, string field) => F<Button>(owner, field).PerformClick();
 
-        /// <summary>Answers Mono's open/save file dialog (a CommonDialog+DialogForm) with a path.</summary>
-        private static Action<Form> FileAnswer(string path)
-        {
-            return form =>
-            {
-                var dialog = F<FileDialog>(form, "owner");
-                F<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                F<Button>(dialog, "openSaveButton").PerformClick();
-            };
-        }
-
         /// <summary>Checks a plain message box's text and closes it.</summary>
         private static Action<Form> Text(string text)
         {
             return form => { Assert.Equal(text, Ui.MessageText(form)); form.DialogResult = DialogResult.OK; };
         }
-
-        private static string LogText => File.Exists(AccessLog) ? File.ReadAllText(AccessLog) : "";
 
         private static string Add(string collection, string code, string name)
         {
@@ -78,11 +64,6 @@ namespace Mivofen.Mini.Tests
             var grid = Ui.Find<DkDataGridView>(list, "gridView");
             grid.ClearSelection();
             foreach (var i in rows) grid.Rows[i].Selected = true;
-        }
-
-        private static void ShowList(params Action<Form>[] answers)
-        {
-            Ui.Run(() => { using (var form = new D01020()) form.ShowDialog(); }, answers);
         }
 
         private static void CloseList(D01020 list) => Ui.Click(list, "closeButton");
@@ -104,7 +85,7 @@ namespace Mivofen.Mini.Tests
             Ui.Reset();
             Ui.Login();
             Add(Current, "E001", "既存 一郎");
-            ShowList(
+            Ui.ShowMain(
                 Ui.On<D01020>(list => Ui.Click(list, "createButton")),
                 Ui.On<D01030>(editor =>
                 {
@@ -142,7 +123,7 @@ namespace Mivofen.Mini.Tests
                     Assert.Equal(new DateTime(2017, 3, 4), stored.Dependents[1].BirthOfDate);
                     var selected = Ui.Find<DkDataGridView>(list, "gridView").SelectedRows.Cast<DataGridViewRow>().Single();
                     Assert.Equal(key, ((TccapBopMncEmployeeHeader)selected.Tag).EmployeeKeyName);
-                    Assert.Contains("新規 花子の情報を新規作成しました。", LogText);
+                    Assert.Contains("新規 花子の情報を新規作成しました。", Ui.AccessLog());
 
                     // The account at its limit: no editor opens.
                     var accounts = Path.Combine(Bin, "renratia", "accounts.xml");
@@ -159,12 +140,12 @@ namespace Mivofen.Mini.Tests
             Ui.Reset();
             Ui.Login();
             var key = Add(Current, "E001", "編集 一郎");
-            ShowList(
+            Ui.ShowMain(
                 Ui.On<D01020>(list => { Select(list, 0); Ui.Click(list, "editButton"); }),
                 Ui.On<D01030>(editor =>
                 {
                     Assert.False(editor.NewFlag);
-                    Assert.Contains("編集 一郎の編集を開始しました。", LogText);
+                    Assert.Contains("編集 一郎の編集を開始しました。", Ui.AccessLog());
                     Assert.Equal("E001", F<TextBox>(editor, "codeTextBox").Text);
                     Assert.Equal(new DateTime(1980, 1, 2), F<DateTimePicker>(editor, "birthDatePicker").Value.Date);
                     F<TextBox>(editor, "nameTextBox").Text = "編集 次郎";
@@ -198,7 +179,7 @@ namespace Mivofen.Mini.Tests
             var front = Png(Color.Red);
             Service.SetEmployeeDocument(Ended, key, TccapBopMncDocumentType.IdentificationFrontSide, front);
             D01020.MncDataHeader = Service.GetMncDataHeaderList().Single(h => h.CollectionKeyName == Ended);
-            ShowList(
+            Ui.ShowMain(
                 Ui.On<D01020>(list =>
                 {
                     Assert.False(Ui.Find<Control>(list, "createButton").Enabled);
@@ -207,7 +188,7 @@ namespace Mivofen.Mini.Tests
                 }),
                 Ui.On<D01100>(view =>
                 {
-                    Assert.Contains("表示 一郎の情報を表示しました。", LogText);
+                    Assert.Contains("表示 一郎の情報を表示しました。", Ui.AccessLog());
                     Assert.False(F<Button>(view, "entryButton").Visible);
                     Assert.True(F<TextBox>(view, "nameTextBox").ReadOnly);
                     Assert.False(F<ComboBox>(view, "sexComboBox").Enabled);
@@ -233,14 +214,14 @@ namespace Mivofen.Mini.Tests
             File.WriteAllBytes(image, Png(Color.Blue));
             SelfControl self = null;
             Func<string, Button> button = text => self.Controls.OfType<Button>().First(b => b.Text == text);
-            ShowList(
+            Ui.ShowMain(
                 Ui.On<D01020>(list => { Select(list, 0); Ui.Click(list, "editButton"); }),
                 Ui.On<D01030>(editor =>
                 {
                     self = F<SelfControl>(editor, "selfControl");
                     button("読込").PerformClick();
                 }),
-                FileAnswer(image),
+                Ui.FileAnswer(image),
                 Ui.On<D01030>(editor =>
                 {
                     Assert.Equal(File.ReadAllBytes(image), self.GetImage(SelfImageType.Front));
@@ -263,7 +244,7 @@ namespace Mivofen.Mini.Tests
                     var buttons = documents.Controls.OfType<Button>().ToList();
                     Assert.Equal(File.ReadAllBytes(image), F<byte[][]>(documents, "images")[0]);
                     buttons.Single(b => b.Text == "印刷").PerformClick();
-                    Assert.Contains("書類 一郎の本人確認書類を印刷しました。", LogText);
+                    Assert.Contains("書類 一郎の本人確認書類を印刷しました。", Ui.AccessLog());
                     Assert.Equal("PDF", BelmeNiaConfigManager.Instance.Config.Print.CurrentPrinter);
                     Assert.False(buttons.Where(b => b.Text == "ダウンロード").ElementAt(1).Enabled);
                     buttons.First(b => b.Text == "ダウンロード").PerformClick();
@@ -271,8 +252,8 @@ namespace Mivofen.Mini.Tests
                 form =>
                 {
                     // The access log is written before the save dialog opens.
-                    Assert.Contains("書類 一郎の本人確認書類(身元確認(表))をダウンロードしました。", LogText);
-                    FileAnswer(download)(form);
+                    Assert.Contains("書類 一郎の本人確認書類(身元確認(表))をダウンロードしました。", Ui.AccessLog());
+                    Ui.FileAnswer(download)(form);
                 },
                 Ui.On<D01060>(documents =>
                 {
@@ -291,7 +272,7 @@ namespace Mivofen.Mini.Tests
             Add(Current, "X001", "削除 一郎");
             Add(Current, "X002", "削除 二郎");
             var kept = Add(Current, "X003", "残る 三郎");
-            ShowList(
+            Ui.ShowMain(
                 Ui.On<D01020>(list => { Select(list, 0, 1); Ui.Click(list, "deleteButton"); }),
                 Ui.Message(MsgId.DKMS_20010, DialogResult.Cancel),
                 Ui.On<D01020>(list =>
@@ -304,8 +285,8 @@ namespace Mivofen.Mini.Tests
                 {
                     Assert.Equal(kept, Service.GetEmployeeHeaderList(Current).Single().EmployeeKeyName);
                     Assert.Equal(kept, ((TccapBopMncEmployeeHeader)Ui.Find<DkDataGridView>(list, "gridView").Rows.Cast<DataGridViewRow>().Single().Tag).EmployeeKeyName);
-                    Assert.Contains("削除 一郎の削除を実行しました。", LogText);
-                    Assert.Contains("削除 二郎の削除を実行しました。", LogText);
+                    Assert.Contains("削除 一郎の削除を実行しました。", Ui.AccessLog());
+                    Assert.Contains("削除 二郎の削除を実行しました。", Ui.AccessLog());
                     CloseList(list);
                 }));
         }
@@ -323,7 +304,7 @@ namespace Mivofen.Mini.Tests
         {
             Ui.Reset();
             Ui.Login();
-            ShowList(
+            Ui.ShowMain(
                 Ui.On<D01020>(list => Ui.Click(list, "createButton")),
                 Ui.On<D01030>(editor =>
                 {

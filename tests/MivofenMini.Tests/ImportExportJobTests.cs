@@ -98,18 +98,6 @@ namespace Mivofen.Mini.Tests
             return path;
         }
 
-        /// <summary>An answer for an open or save file dialog (under Mono a CommonDialog.DialogForm): types path and presses its OK button.</summary>
-        private static Action<Form> FileAnswer(string path)
-        {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            return form =>
-            {
-                var dialog = (FileDialog)typeof(CommonDialog).GetNestedType("DialogForm", flags).GetField("owner", flags).GetValue(form);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-            };
-        }
-
         private static Action<Form> Pick<T>(int item) where T : Form
         {
             return Ui.On<T>(f => { Ui.Find<ListView>(f, "listView").Items[item].Selected = true; Ui.Click(f, "okButton"); });
@@ -117,7 +105,7 @@ namespace Mivofen.Mini.Tests
 
         private static void RunD01020(params Action<Form>[] answers)
         {
-            Ui.Run(() => { using (var form = new D01020()) form.ShowDialog(); }, answers);
+            Ui.ShowMain(answers);
             Ui.Login(); // closing D01020 signs out
         }
 
@@ -147,7 +135,7 @@ namespace Mivofen.Mini.Tests
             RunD01020(
                 Ui.On<D01020>(f => { Assert.True(Ui.Find<Control>(f, "exportButton").Visible); Ui.Click(f, "exportButton"); }),
                 Pick<D01050>(0),
-                FileAnswer(path),
+                Ui.FileAnswer(path),
                 Ui.Message(MsgId.DKMS_20100),
                 CloseD01020(3));
         }
@@ -199,7 +187,7 @@ namespace Mivofen.Mini.Tests
                 Ui.On<D01020>(f => Ui.Click(f, "importButton")),
                 Pick<D01040>(excel ? 1 : 0),
                 Ui.On<D01070>(f => Ui.Click(f, "referenceButton")),
-                FileAnswer(path),
+                Ui.FileAnswer(path),
                 Ui.On<D01070>(f =>
                 {
                     var items = Ui.Find<ListView>(f, "listView").Items.Cast<ListViewItem>();
@@ -231,7 +219,7 @@ namespace Mivofen.Mini.Tests
                 Ui.On<D01020>(f => Ui.Click(f, "importButton")),
                 Pick<D01040>(0),
                 Ui.On<D01070>(f => Ui.Click(f, "referenceButton")),
-                FileAnswer(path),
+                Ui.FileAnswer(path),
                 Ui.On<D01070>(f =>
                 {
                     Ui.Find<RadioButton>(f, "removeAndAddRadioButton").Checked = mode == "removeAndAdd";
@@ -243,7 +231,7 @@ namespace Mivofen.Mini.Tests
             if (mode == "removeAndAdd") answers.Add(Ui.Message(MsgId.DKMS_20190));
             if (mode == "deleteAll") answers.Add(Ui.Message(MsgId.DKMS_20200));
             answers.Add(Ui.Message(MsgId.DKMS_20130));
-            answers.AddRange(mode == "skip" ? new[] { Ui.Message(MsgId.DKMS_10330, DialogResult.Yes), FileAnswer(errorLog) } : new[] { Ui.Message(MsgId.DKMS_20090) });
+            answers.AddRange(mode == "skip" ? new[] { Ui.Message(MsgId.DKMS_10330, DialogResult.Yes), Ui.FileAnswer(errorLog) } : new[] { Ui.Message(MsgId.DKMS_20090) });
             answers.Add(CloseD01020(expected.Split(' ').Length));
             RunD01020(answers.ToArray());
 
@@ -270,8 +258,8 @@ namespace Mivofen.Mini.Tests
             var path = row == null ? Csv(header) : Csv(header, row);
             var errorLog = TempFile("error.csv");
             var id = (MsgId)Enum.Parse(typeof(MsgId), message);
-            var answers = new List<Action<Form>> { Ui.On<D01070>(f => Ui.Click(f, "referenceButton")), FileAnswer(path) };
-            answers.AddRange(error == null ? new[] { Ui.Message(id) } : new[] { Ui.Message(id, DialogResult.Yes), FileAnswer(errorLog) });
+            var answers = new List<Action<Form>> { Ui.On<D01070>(f => Ui.Click(f, "referenceButton")), Ui.FileAnswer(path) };
+            answers.AddRange(error == null ? new[] { Ui.Message(id) } : new[] { Ui.Message(id, DialogResult.Yes), Ui.FileAnswer(errorLog) });
             answers.Add(Ui.On<D01070>(f =>
             {
                 Assert.Empty(Ui.Find<ListView>(f, "listView").Items);
@@ -294,7 +282,7 @@ namespace Mivofen.Mini.Tests
             var path = Csv(new[] { "コード,氏名" }.Concat(codes.Select(c => c + ",名 " + c)).ToArray());
             RunD01070(
                 Ui.On<D01070>(f => Ui.Click(f, "referenceButton")),
-                FileAnswer(path),
+                Ui.FileAnswer(path),
                 Ui.On<D01070>(f =>
                 {
                     Ui.Find<CheckBox>(f, "deleteCheckBox").Checked = true;

@@ -34,12 +34,6 @@ namespace Mivofen.Mini.Tests
                 .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
         }
 
-        private static string Accesslog()
-        {
-            var log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "renratia", "SRV_BUSINESS_OPERATOR", "GRP000000001", "access.log");
-            return File.Exists(log) ? File.ReadAllText(log) : string.Empty;
-        }
-
         private static void AddEmployee(string code, string name, string memo = null)
         {
             var service = BelmeNiaLoginManager.Instance.GetBopMiniService();
@@ -175,11 +169,6 @@ namespace Mivofen.Mini.Tests
                 Ui.On<D00010>(f => Ui.Click(f, "cancelButton")));
         }
     
-        private static void ShowMain(params Action<Form>[] answers)
-        {
-            Ui.Run(() => { using (var form = new D01020()) { form.Initialize(); form.ShowDialog(); } }, answers);
-        }
-
         private static DkDataGridView Grid(Form f)
         {
             return Ui.Find<DkDataGridView>(f, "gridView");
@@ -234,7 +223,7 @@ namespace Mivofen.Mini.Tests
             AddEmployee("B2", "乙");
             AddEmployee("A1", "丙");
             AddEmployee("A1", "甲");
-            ShowMain(Ui.On<D01020>(f =>
+            Ui.ShowMain(Ui.On<D01020>(f =>
             {
                 Assert.Equal(new[] { "A1", "A1", "B2" }, Codes(f));
                 Assert.Equal(new[] { "丙", "甲" }, Grid(f).Rows.Cast<DataGridViewRow>().Take(2).Select(r => (string)r.Cells[1].Value));
@@ -247,7 +236,7 @@ namespace Mivofen.Mini.Tests
                 Assert.Equal("甲", Grid(f).SelectedRows[0].Cells[1].Value);
                 Ui.Click(f, "closeButton");
             }));
-            Assert.Contains("データの表示", Accesslog());
+            Assert.Contains("データの表示", Ui.AccessLog());
         }
 
         [Fact]
@@ -257,7 +246,7 @@ namespace Mivofen.Mini.Tests
             Ui.Login();
             AddEmployee("A1", "甲");
             AddEmployee("B1", "乙", "要確認");
-            ShowMain(
+            Ui.ShowMain(
                 Ui.On<D01020>(f => Ui.Click(f, "filterButton")),
                 Ui.On<D01110>(f =>
                 {
@@ -298,7 +287,7 @@ namespace Mivofen.Mini.Tests
                 Ui.Find<DkTextBox>(f, "repeatedPasswordTextBox").Text = repeated;
                 Ui.Click(f, "okButton");
             };
-            ShowMain(
+            Ui.ShowMain(
                 Ui.On<D01020>(f => Ui.SystemMenu(f, 2)),
                 Ui.On<D00030>(f => type(f, "", "", "")),
                 Ui.Message(MsgId.DKMS_10340),
@@ -321,7 +310,7 @@ namespace Mivofen.Mini.Tests
             Ui.Login();
             var timer = typeof(D01020).GetField("timerLoginCheck", BindingFlags.Instance | BindingFlags.NonPublic);
             var tick = typeof(D01020).GetMethod("timerLoginCheck_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
-            ShowMain(
+            Ui.ShowMain(
                 Ui.On<D01020>(f =>
                 {
                     tick.Invoke(f, new object[] { null, EventArgs.Empty });
@@ -347,7 +336,7 @@ namespace Mivofen.Mini.Tests
         {
             Ui.Reset();
             Ui.Login();
-            ShowMain(Ui.On<D01020>(f =>
+            Ui.ShowMain(Ui.On<D01020>(f =>
             {
                 f.Bounds = new System.Drawing.Rectangle(40, 30, 700, 500);
                 Ui.Click(f, "closeButton");
@@ -358,7 +347,7 @@ namespace Mivofen.Mini.Tests
             var frame = BelmeNiaConfigManager.Instance.Config.MainFrame;
             Assert.Equal(new[] { 0, 40, 30, 700, 500 }, new[] { frame.State, frame.LocationX, frame.LocationY, frame.Width, frame.Height });
             Ui.Login();
-            ShowMain(Ui.On<D01020>(f =>
+            Ui.ShowMain(Ui.On<D01020>(f =>
             {
                 Assert.Equal(new System.Drawing.Rectangle(40, 30, 700, 500), f.Bounds);
                 Ui.Click(f, "closeButton");
@@ -374,7 +363,7 @@ namespace Mivofen.Mini.Tests
             var page = Path.Combine(Application.StartupPath, System.Configuration.ConfigurationManager.AppSettings["helpFileName"]);
             Assert.True(File.Exists(page));
             Action<Form> viewer = f => { Assert.Contains(page, Ui.MessageText(f)); f.DialogResult = DialogResult.OK; };
-            ShowMain(
+            Ui.ShowMain(
                 Ui.On<D01020>(f => Ui.Click(f, "helpButton")),
                 viewer,
                 Ui.On<D01020>(f => Ui.Click(f, "importButton")),

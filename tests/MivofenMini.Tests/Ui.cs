@@ -116,6 +116,31 @@ namespace Mivofen.Mini.Tests
             return form => act(Assert.IsType<T>(form));
         }
 
+        /// <summary>Shows the main window modally, as the program restores and shows it.</summary>
+        public static void ShowMain(params Action<Form>[] answers)
+        {
+            Run(() => { using (var form = new D01020()) { form.Initialize(); form.ShowDialog(); } }, answers);
+        }
+
+        /// <summary>An answer for an open or save file dialog (under Mono a CommonDialog.DialogForm): types path and presses its OK button.</summary>
+        public static Action<Form> FileAnswer(string path)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            return form =>
+            {
+                var dialog = (FileDialog)typeof(CommonDialog).GetNestedType("DialogForm", flags).GetField("owner", flags).GetValue(form);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+            };
+        }
+
+        /// <summary>The access log that the stand-in business data server keeps for the seeded account.</summary>
+        public static string AccessLog()
+        {
+            var log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "renratia", "SRV_BUSINESS_OPERATOR", "GRP000000001", "access.log");
+            return File.Exists(log) ? File.ReadAllText(log) : string.Empty;
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
