@@ -27,7 +27,7 @@ namespace Mivofen.Mini.Tests
         public static void Run(Action body, params Action<Form>[] answers)
         {
             var queue = new Queue<Action<Form>>(answers);
-            Form top = null;
+            Form top = null, seen = null;
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -44,6 +44,13 @@ namespace Mivofen.Mini.Tests
                             error = new TimeoutException("no answer for " + (form == null ? "nothing" : Describe(form)));
                             CloseAll();
                         }
+                        return;
+                    }
+                    // It counts once it stays on top for a tick: a window under a dialog that has just closed comes on top
+                    // while that dialog's loop still runs, before the code after its ShowDialog.
+                    if (form != seen)
+                    {
+                        seen = form;
                         return;
                     }
                     top = form;
