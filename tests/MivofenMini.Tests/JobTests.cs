@@ -54,6 +54,31 @@ namespace Mivofen.Mini.Tests
             }));
             Assert.False(BelmeNiaLoginManager.Instance.IsLogin());
             Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "BelmeNia.config")));
+
+            // One instance only: while one program runs, a second start ends by itself and the first stays.
+            var exe = "\"" + Path.Combine(Application.StartupPath, "MivofenMini.exe") + "\"";
+            var first = System.Diagnostics.Process.Start("mono", exe);
+            System.Diagnostics.Process second = null;
+            try
+            {
+                // Past the instance check: the program runs (until then the process may be this one's fork) and has loaded
+                // libgdiplus, which its login window loads after the check.
+                Func<string, string> read = name => File.ReadAllText("/proc/" + first.Id + "/" + name);
+                for (var i = 0; i < 200 && !(read("cmdline").Contains("MivofenMini.exe") && read("maps").Contains("libgdiplus")); i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                second = System.Diagnostics.Process.Start("mono", exe);
+                Assert.True(second.WaitForExit(10000));
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                foreach (var process in new[] { first, second }.Where(p => p != null && !p.HasExited))
+                {
+                    process.Kill();
+                }
+            }
         }
 
         [Fact]
@@ -164,6 +189,7 @@ namespace Mivofen.Mini.Tests
                 {
                     Assert.Equal(Properties.Resources.ApplicationTitle, Ui.Find<Label>(f, "titleLabel").Text);
                     Assert.Contains(Application.ProductVersion, Ui.Find<Label>(f, "versionLabel").Text);
+                    Assert.Equal("1.0.0", typeof(D09010).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion);
                     Ui.Click(f, "okButton");
                 }),
                 Ui.On<D00010>(f => Ui.Click(f, "cancelButton")));

@@ -2,6 +2,8 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -27,9 +29,10 @@ namespace RenratiaClient.Common.Forms
         {
             using (var current = Process.GetCurrentProcess())
             {
-                foreach (var process in Process.GetProcessesByName(current.ProcessName))
+                var runtime = Path.GetFileNameWithoutExtension(current.MainModule.FileName);
+                foreach (var process in Process.GetProcesses())
                 {
-                    if (this.Process == null && process.Id != current.Id)
+                    if (this.Process == null && process.Id != current.Id && IsProgram(process, current.ProcessName, runtime))
                     {
                         this.Process = process;
                     }
@@ -38,6 +41,25 @@ namespace RenratiaClient.Common.Forms
                         process.Dispose();
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Whether a process runs the program of this name: by its name, or, under Mono, where every other
+        /// program is listed under the runtime's name, by the runtime's name and the exe named in its command line.
+        /// </summary>
+        private static bool IsProgram(Process process, string name, string runtime)
+        {
+            try
+            {
+                var commandLine = "/proc/" + process.Id + "/cmdline";
+                return process.ProcessName == name || (process.ProcessName == runtime && File.Exists(commandLine)
+                    && File.ReadAllText(commandLine).Split('\0').Any(argument => Path.GetFileName(argument) == name + ".exe"));
+            }
+            catch (Exception)
+            {
+                // The process has ended meanwhile.
+                return false;
             }
         }
 
