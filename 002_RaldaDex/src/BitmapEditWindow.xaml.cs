@@ -93,11 +93,13 @@ namespace RaldaDex
           encoder.Save(ms);
           ms.Seek(0, SeekOrigin.Begin);
 
-          System.Drawing.Bitmap rawBitmap = new System.Drawing.Bitmap(ms);
-          // A Bitmap read from a stream needs that stream for its whole life, and ms is disposed
-          // as soon as this returns. Copying into a new Bitmap gives the caller an image that no
-          // longer depends on the stream.
-          return new System.Drawing.Bitmap(rawBitmap);
+          using (System.Drawing.Bitmap rawBitmap = new System.Drawing.Bitmap(ms))
+          {
+            // A Bitmap read from a stream needs that stream for its whole life, and ms is disposed
+            // as soon as this returns. Copying into a new Bitmap gives the caller an image that no
+            // longer depends on the stream; the one read from the stream is disposed here.
+            return new System.Drawing.Bitmap(rawBitmap);
+          }
         }
       }
       set
@@ -359,10 +361,10 @@ namespace RaldaDex
       double y = top.Y < 0 ? adornerRect.Top - top.Y : adornerRect.Top;
       double left = top.X < 0 ? 0 : top.X;
       double top2 = top.Y < 0 ? 0 : top.Y;
-      // Clamps to the last pixel index, Width - 1. For a picture 200 wide, a right edge at 250
-      // becomes 199.
-      double right = bottom.X > source.Width - 1 ? source.Width - 1 : bottom.X;
-      double bottom2 = bottom.Y > source.Height - 1 ? source.Height - 1 : bottom.Y;
+      // Clamps to the picture's edge, Width. For a picture 200 wide, a right edge at 250
+      // becomes 200, so the selection keeps the last column.
+      double right = bottom.X > source.Width ? source.Width : bottom.X;
+      double bottom2 = bottom.Y > source.Height ? source.Height : bottom.Y;
       double width = right - left;
       double height = bottom2 - top2;
       selectingAdorner.Rect = new Rect(x, y, width, height);
@@ -614,12 +616,14 @@ namespace RaldaDex
       }
       if (adorner.IsMouseCaptured)
       {
-        adorner.ReleaseMouseCapture();
+        // Releasing the capture clears both flags (LostMouseCapture), so they are read before it.
         if (isResizing || isMoving)
         {
           // 矩形サイズの変更を揉み消す
           adorner.Rect = resizingBeforRect;
+          ImageCoverAutoResize();
         }
+        adorner.ReleaseMouseCapture();
       }
     }
 
@@ -662,12 +666,13 @@ namespace RaldaDex
       Point top = EditPanel.TranslatePoint(area.TopLeft, EditingImage);
       Point bottom = EditPanel.TranslatePoint(area.BottomRight, EditingImage);
 
-      // The corners are clamped into the picture in image pixels and then truncated to int.
+      // The corners are clamped into the picture in image pixels and then truncated to int; the
+      // bottom-right corner is exclusive, so a selection up to the edge keeps the last column and row.
       // Corners (10.7, 5.2) and (80.9, 40.5) give Int32Rect(10, 5, 70, 35).
       if (top.X < 0) { top.X = 0; }
       if (top.Y < 0) { top.Y = 0; }
-      if (bottom.X >= source.Width) { bottom.X = source.Width - 1; }
-      if (bottom.Y >= source.Height) { bottom.Y = source.Height - 1; }
+      if (bottom.X > source.Width) { bottom.X = source.Width; }
+      if (bottom.Y > source.Height) { bottom.Y = source.Height; }
 
       Int32Rect rect = new Int32Rect((int)top.X, (int)top.Y, (int)(bottom.X - top.X), (int)(bottom.Y - top.Y));
 
