@@ -9,8 +9,7 @@
 #define MIIM_ID 0x2
 #define MAX_ITEMS 32
 
-/* Layout of SystemMenuControl.MENUITEMINFO (Pack = 1; LPTStr is a UTF-8 char* under Mono). */
-#pragma pack(push, 1)
+/* Layout of the Windows MENUITEMINFO, natural alignment (LPTStr is a UTF-8 char* under Mono). */
 typedef struct {
     uint32_t cbSize, fMask, fType, fState, wID;
     void *hSubMenu, *hbmpChecked, *hbmpUnchecked, *dwItemData;
@@ -18,7 +17,6 @@ typedef struct {
     uint32_t cch;
     void *hbmpItem;
 } MENUITEMINFO;
-#pragma pack(pop)
 
 /* A window's system menu: the item ids in order (separators are 0, as on Windows). */
 typedef struct Menu {
@@ -77,11 +75,12 @@ uint32_t GetMenuItemID(void *hMenu, int nPos)
     return m && nPos >= 0 && nPos < m->count ? m->ids[nPos] : 0xFFFFFFFF;
 }
 
-/* Inserts a string item (with its id when MIIM_ID) or a separator before uItem (a position, or an item id). */
+/* Inserts a string item (with its id when MIIM_ID) or a separator before uItem (a position, or an item id);
+ * a cbSize other than this MENUITEMINFO's fails. */
 int InsertMenuItem(void *hMenu, uint32_t uItem, int fByPosition, const MENUITEMINFO *lpmii)
 {
     Menu *m = find(hMenu);
-    if (!m || !lpmii || m->count >= MAX_ITEMS) return 0;
+    if (!m || !lpmii || lpmii->cbSize != sizeof *lpmii || m->count >= MAX_ITEMS) return 0;
     int pos = (int)(uItem < (uint32_t)m->count ? uItem : (uint32_t)m->count);
     if (!fByPosition) {
         for (pos = 0; pos < m->count && m->ids[pos] != uItem; pos++) {}

@@ -10,7 +10,7 @@ namespace Mivofen.Mini.Forms.Controls
     /// </summary>
     internal class SystemMenuControl
     {
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
         struct MENUITEMINFO
         {
             public uint cbSize;
