@@ -127,6 +127,18 @@ namespace Mivofen.Mini.Tests
         }
 
         [Fact]
+        public void J02_LoginWhoseCollectionsCannotBeReadLogsOutWithAMessage()
+        {
+            Ui.Reset();
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "renratia", "SRV_BUSINESS_OPERATOR", "GRP000000001", "collections.xml"), "<broken");
+            Ui.Run(() => { using (var form = new D00010 { MncDataCountCheck = true }) form.ShowDialog(); },
+                SignIn(),
+                Ui.Message(MsgId.DKMS_10060),
+                Ui.On<D00010>(f => Ui.Click(f, "cancelButton")));
+            Assert.False(BelmeNiaLoginManager.Instance.IsLogin());
+        }
+
+        [Fact]
         public void J03_ProxyOptionsAreSavedEncryptedAndReadBack()
         {
             Ui.Reset();

@@ -285,7 +285,18 @@ namespace Mivofen.Mini.Forms
         {
           // This is fetched only when MncDataCountCheck is set. Otherwise MncDataCount keeps the 0
           // set in the constructor, so callers should read it only after setting the check.
-          this.MncDataCount = BelmeNiaLoginManager.Instance.GetBopMiniService().GetMncDataHeaderList().Count;
+          try
+          {
+            this.MncDataCount = BelmeNiaLoginManager.Instance.GetBopMiniService().GetMncDataHeaderList().Count;
+          }
+          catch (Exception)
+          {
+            // ログアウト処理
+            BelmeNiaLoginManager.Instance.LogoutExecute();
+            // ログインに失敗しました。回線状況やネットワークの設定等をご確認の上、再度ログインをしてください。
+            BelmeNiaMessage.Show(this, MsgId.DKMS_10060);
+            return;
+          }
           if (this.MncDataCount <= 0)
           {
             // ログアウト処理
