@@ -76,7 +76,14 @@ namespace Mivofen.Mini.Tests
             config.MainFrame.State = 2;
             config.Print.CurrentPrinter = "PDF";
             BelmeNiaConfigManager.Instance.Write();
+            // the settings stay plain text after saving, so saving twice saves them once encrypted
+            Assert.Equal(Ui.ProductCode, config.LoginInfo.ProductCd);
+            BelmeNiaConfigManager.Instance.Write();
             Assert.DoesNotContain(Ui.ProductCode, File.ReadAllText(ConfigFile()));
+            // the code saved beside the fields is not the key that decrypts them
+            var saved = System.Xml.Linq.XDocument.Load(ConfigFile());
+            Assert.ThrowsAny<Exception>(() => RenratiaClient.Common.TccomStringDecrypter.Decrypt(
+                saved.Root.Element("LoginInfo").Element("ProductCd").Value, saved.Root.Element("Code").Value));
             BelmeNiaConfigManager.Instance.Read();
             config = BelmeNiaConfigManager.Instance.Config;
             Assert.Equal(new object[] { Ui.ProductCode, Ui.LoginId, true, 2, "PDF" },

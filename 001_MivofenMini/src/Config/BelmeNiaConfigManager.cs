@@ -3,6 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Configuration;
+using System.Security.Cryptography;
+using System.Text;
 using RenratiaClient.Common;
 
 namespace Mivofen.Mini.Config
@@ -153,7 +155,7 @@ namespace Mivofen.Mini.Config
                     config = (BelmeNiaConfigData)s.Deserialize(fs);
                 }
                 Normalize();
-                // Uses the key that the last Write stored in Code. A field that fails to decrypt
+                // Uses the key that the last Write stored, protected, in Code. A field that fails to decrypt
                 // becomes empty rather than stopping the read.
                 DataDecrypterControl();
                 CheckData();
@@ -169,27 +171,34 @@ namespace Mivofen.Mini.Config
         /// </summary>
         public void Write()
         {
-            // Encrypts the in-memory config in place, so after Write returns the fields hold
-            // ciphertext until the next Read.
+            // Encrypts the in-memory config in place for saving; the finally block decrypts it
+            // again, so after Write returns the fields hold plain text as before.
             DataEncrypterControl();
-            string fileName = configFilePath;
+            try
+            {
+                string fileName = configFilePath;
 
-            if (String.IsNullOrEmpty(fileName))
-            {
-                return;
-            }
+                if (String.IsNullOrEmpty(fileName))
+                {
+                    return;
+                }
 
-            string folderPath = Path.GetDirectoryName(fileName);
-            // 格納ディレクトリがなければ生成する
-            if (!Directory.Exists(folderPath))
-            {
-                Directory.CreateDirectory(folderPath);
+                string folderPath = Path.GetDirectoryName(fileName);
+                // 格納ディレクトリがなければ生成する
+                if (!Directory.Exists(folderPath))
+                {
+                    Directory.CreateDirectory(folderPath);
+                }
+                // File.Create truncates an existing file, so the previous settings are replaced whole.
+                using (FileStream fs = File.Create(fileName))
+                {
+                    XmlSerializer s = new XmlSerializer(typeof(BelmeNiaConfigData));
+                    s.Serialize(fs, config);
+                }
             }
-            // File.Create truncates an existing file, so the previous settings are replaced whole.
-            using (FileStream fs = File.Create(fileName))
+            finally
             {
-                XmlSerializer s = new XmlSerializer(typeof(BelmeNiaConfigData));
-                s.Serialize(fs, config);
+                DataDecrypterControl();
             }
         }
 
@@ -229,9 +238,15 @@ namespace Mivofen.Mini.Config
         /// </summary>
         private void DataEncrypterControl()
         {
-            // A fresh key is made on every Write and shared by all six fields. It is saved in Code
-            // so that Read can decrypt them.
-            string key = DateTime.Now.Ticks.ToString();
+            // A fresh random key is made on every Write and shared by all six fields. It is saved
+            // in Code protected for the current Windows user (DPAPI), so that only Read under that
+            // user can decrypt them.
+            byte[] keyBytes = new byte[32];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(keyBytes);
+            }
+            string key = Convert.ToBase64String(keyBytes);
 
             // LoginInfo
             if (!String.IsNullOrEmpty(config.LoginInfo.ProductCd))
@@ -268,7 +283,7 @@ namespace Mivofen.Mini.Config
             }
 
             // Keyのセット
-            config.Code = key;
+            config.Code = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(key), null, DataProtectionScope.CurrentUser));
         }
 
         /// <summary>
@@ -303,6 +318,14 @@ namespace Mivofen.Mini.Config
             if (String.IsNullOrEmpty(key))
             {
                 return;
+            }
+            try
+            {
+                key = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(key), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                // A file saved before the key was protected holds the key itself.
             }
 
             // LoginInfo
