@@ -18,7 +18,8 @@ namespace Mivofen.Mini.Forms
 
         public D01050()
         {
-            imageList = new ImageList();
+            components = new System.ComponentModel.Container();
+            imageList = new ImageList(components);
             InitializeComponent();
             this.helpButton.Click += new EventHandler(HelpButton_Click);
         }

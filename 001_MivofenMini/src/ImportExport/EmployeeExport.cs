@@ -166,8 +166,8 @@ namespace Mivofen.Mini.ImportExport
                     strList.Add(value[index1, index2]);
                 }
 
-                // Fields are joined with commas and nothing more, so a value containing a comma,
-                // quote or newline will shift the columns.
+                // The cells come from WriteData(true) as CSV cells already (a value with a comma,
+                // quote or line break is quoted there), so they are joined with commas as they are.
                 lineList.Add(String.Join(",", strList.ToArray()));
             }
 

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.IO;
 using System.Configuration;
+using System.Globalization;
 
 using Mivofen.Common.Utility;
 using Mivofen.Mini.Forms;
@@ -75,7 +76,11 @@ namespace Mivofen.Mini.Utility
                 return false;
             }
 
-            var number = long.Parse(value);
+            long number;
+            if (!long.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out number))
+            {
+                return false;
+            }
 
             var checkDigit = (int)(number % 10);
             number /= 10;
