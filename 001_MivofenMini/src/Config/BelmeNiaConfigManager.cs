@@ -171,34 +171,35 @@ namespace Mivofen.Mini.Config
         /// </summary>
         public void Write()
         {
-            // Encrypts the in-memory config in place for saving; the finally block decrypts it
-            // again, so after Write returns the fields hold plain text as before.
-            DataEncrypterControl();
-            try
+            string fileName = configFilePath;
+
+            if (String.IsNullOrEmpty(fileName))
             {
-                string fileName = configFilePath;
+                return;
+            }
 
-                if (String.IsNullOrEmpty(fileName))
+            string folderPath = Path.GetDirectoryName(fileName);
+            // 格納ディレクトリがなければ生成する
+            if (!Directory.Exists(folderPath))
+            {
+                Directory.CreateDirectory(folderPath);
+            }
+            // File.Create truncates an existing file, so the previous settings are replaced whole.
+            using (FileStream fs = File.Create(fileName))
+            {
+                XmlSerializer s = new XmlSerializer(typeof(BelmeNiaConfigData));
+                // The fields are encrypted in place only for serializing and decrypted again
+                // after it, so the in-memory config keeps plain text and a later Write starts
+                // from it.
+                DataEncrypterControl();
+                try
                 {
-                    return;
-                }
-
-                string folderPath = Path.GetDirectoryName(fileName);
-                // 格納ディレクトリがなければ生成する
-                if (!Directory.Exists(folderPath))
-                {
-                    Directory.CreateDirectory(folderPath);
-                }
-                // File.Create truncates an existing file, so the previous settings are replaced whole.
-                using (FileStream fs = File.Create(fileName))
-                {
-                    XmlSerializer s = new XmlSerializer(typeof(BelmeNiaConfigData));
                     s.Serialize(fs, config);
                 }
-            }
-            finally
-            {
-                DataDecrypterControl();
+                finally
+                {
+                    DataDecrypterControl();
+                }
             }
         }
 
