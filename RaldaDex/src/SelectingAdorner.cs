@@ -1,13 +1,7 @@
 using System;
-using System.Linq;
-
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Documents;
-
-using System.Windows.Markup;
-using System.Xaml;
 
 namespace RaldaDex
 {

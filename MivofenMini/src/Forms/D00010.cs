@@ -2,11 +2,9 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Mivofen.Common.Controls;
 using Mivofen.Common.Utility;
 using Mivofen.Mini.Config;
 using Mivofen.Mini.Forms.Controls;
-using Mivofen.Mini.Properties;
 using RenratiaClient.Common;
 
 namespace Mivofen.Mini.Forms

@@ -1,5 +1,4 @@
 using System;
-using Mivofen.Mini;
 
 namespace Mivofen.Mini.Forms
 {

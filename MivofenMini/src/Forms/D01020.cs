@@ -1,11 +1,7 @@
-using Mivofen.Common;
-using Mivofen.Common.Controls;
-using Mivofen.Common.Dialog;
 using Mivofen.Common.Utility;
 using Mivofen.Mini.Config;
 using Mivofen.Mini.Forms.Controls;
 using Mivofen.Mini.ImportExport;
-using Mivofen.Mini.Properties;
 using Mivofen.Mini.Utility;
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,11 @@
 using System;
-using System.Text;
-using System.Windows.Forms;
 using Mivofen.Common.Controls;
 using Mivofen.Common.Data;
 using Mivofen.Common.Dialog;
 using Mivofen.Mini.Utility;
 using RenratiaClient.Bop.Common;
-using RenratiaClient.Bop.MiniService;
 using RenratiaClient.Bop.MnCollection.Data;
 using Mivofen.Common.Utility;
-using RenratiaClient.Common;
 
 namespace Mivofen.Mini.Forms
 {

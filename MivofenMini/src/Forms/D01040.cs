@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Mivofen.Common.Utility;
-using Mivofen.Mini;
 using Mivofen.Mini.ImportExport;
 using Mivofen.Mini.Properties;
 

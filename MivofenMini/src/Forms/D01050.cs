@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Mivofen.Mini;
 using Mivofen.Mini.ImportExport;
 using Mivofen.Mini.Properties;
 

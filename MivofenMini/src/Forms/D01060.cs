@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Mivofen.Common.Data;
 using Mivofen.Common.Dialog;
 using Mivofen.Mini.Config;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Text;
-using Mivofen.Common.Data;
 using Mivofen.Common.Utility;
-using Mivofen.Common;
 using Mivofen.Mini.ImportExport;
 using Mivofen.Mini.Utility;
 using System.IO;
@@ -15,8 +13,6 @@ using Mivofen.Common.ImportExport;
 using RenratiaClient.Bop.MnCollection.Data;
 using RenratiaClient.Bop.MiniService;
 using Mivofen.Mini.Forms.Controls;
-using RenratiaClient.Common.Forms;
-using RenratiaClient.Bop.Common.Data;
 using RenratiaClient.Bop.Common;
 
 namespace Mivofen.Mini.Forms {

@@ -1,6 +1,4 @@
 using System;
-using System.Windows.Forms;
-using Mivofen.Common;
 using Mivofen.Common.Data;
 
 namespace Mivofen.Mini.Forms

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 using Mivofen.Mini.Forms.Controls;
 using Mivofen.Common.Utility;
-using Mivofen.Mini.Forms.Controls;
 using Mivofen.Common.Data;
-using Mivofen.Common;
 using Mivofen.Common.Controls;
 
 using RenratiaClient.Bop.MnCollection.Data;

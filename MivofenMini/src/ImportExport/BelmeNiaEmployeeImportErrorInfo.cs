@@ -3,8 +3,6 @@ using System;
 #region ユーザ独自参照
 using RenratiaClient.Bop.Common.Data;
 using Mivofen.Common.Utility;
-using Mivofen.Mini.Utility;
-using Mivofen.Common.Data;
 #endregion
                     
 namespace Mivofen.Mini.ImportExport

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 
 #region ユーザ独自参照
 using Mivofen.Common.ImportExport;

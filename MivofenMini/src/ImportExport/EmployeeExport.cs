@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Linq;
 using System.Windows.Forms;
-using RenratiaClient.Bop.Common.Data;
 using RenratiaClient.Bop.MiniService;
 using RenratiaClient.Bop.MnCollection.Data;
-using Mivofen.Common.ImportExport;
 using Mivofen.Common.Utility;
-using Mivofen.Mini.Utility;
 
 namespace Mivofen.Mini.ImportExport
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
-using RenratiaClient.Bop.Common.Data;
 using RenratiaClient.Bop.MnCollection.Data;
 using Mivofen.Common.Data;
 

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using Mivofen.Common;
 using System.Drawing;
-using Mivofen.Mini;
 using Mivofen.Mini.Utility;
 
 namespace Mivofen.Mini.Forms.Controls
