@@ -114,11 +114,11 @@ namespace RaldaDex
           IntPtr hBitmap = value.GetHbitmap();
           try
           {
-            BitmapSource bimtapSource = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            EditingImage.Source = bimtapSource;
+            BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            EditingImage.Source = bitmapSource;
             // The loaded picture is always the first undo entry and is never popped. A Count above
             // 1 therefore means at least one edit exists, which is what Undo and OK test.
-            undoBitmapSourceList.Add(bimtapSource);
+            undoBitmapSourceList.Add(bitmapSource);
             CommandManager.InvalidateRequerySuggested();
           }
           finally
@@ -338,35 +338,35 @@ namespace RaldaDex
     /// </summary>
     private bool SelectionAutoResize()
     {
-      // The adorner rect is in EditPanel coordinates, while top and bottom are the same corners in
+      // The adorner rect is in EditPanel coordinates, while topLeft and bottomRight are the same corners in
       // EditingImage pixel coordinates.
       Rect adornerRect = selectingAdorner.Rect;
-      Point top = EditPanel.TranslatePoint(adornerRect.TopLeft, EditingImage);
-      Point bottom = EditPanel.TranslatePoint(adornerRect.BottomRight, EditingImage);
+      Point topLeft = EditPanel.TranslatePoint(adornerRect.TopLeft, EditingImage);
+      Point bottomRight = EditPanel.TranslatePoint(adornerRect.BottomRight, EditingImage);
 
       // 編集領域に全く被っていない時
       BitmapSource source = EditingImage.Source as BitmapSource;
       // Returns false when the selection lies wholly outside the picture. The caller then
       // deselects.
-      if (top.Y > source.Height ||
-        top.X > source.Width ||
-        bottom.Y < 0 ||
-        bottom.X < 0)
+      if (topLeft.Y > source.Height ||
+        topLeft.X > source.Width ||
+        bottomRight.Y < 0 ||
+        bottomRight.X < 0)
       {
         return false;
       }
 
       // 編集領域に一部被っている時
-      double x = top.X < 0 ? adornerRect.Left - top.X : adornerRect.Left;
-      double y = top.Y < 0 ? adornerRect.Top - top.Y : adornerRect.Top;
-      double left = top.X < 0 ? 0 : top.X;
-      double top2 = top.Y < 0 ? 0 : top.Y;
+      double x = topLeft.X < 0 ? adornerRect.Left - topLeft.X : adornerRect.Left;
+      double y = topLeft.Y < 0 ? adornerRect.Top - topLeft.Y : adornerRect.Top;
+      double left = topLeft.X < 0 ? 0 : topLeft.X;
+      double top = topLeft.Y < 0 ? 0 : topLeft.Y;
       // Clamps to the picture's edge, Width. For a picture 200 wide, a right edge at 250
       // becomes 200, so the selection keeps the last column.
-      double right = bottom.X > source.Width ? source.Width : bottom.X;
-      double bottom2 = bottom.Y > source.Height ? source.Height : bottom.Y;
+      double right = bottomRight.X > source.Width ? source.Width : bottomRight.X;
+      double bottom = bottomRight.Y > source.Height ? source.Height : bottomRight.Y;
       double width = right - left;
-      double height = bottom2 - top2;
+      double height = bottom - top;
       selectingAdorner.Rect = new Rect(x, y, width, height);
       return true;
     }
@@ -398,7 +398,7 @@ namespace RaldaDex
     bool isResizing = false;
     bool isMoving = false;
 
-    Rect resizingBeforRect;
+    Rect resizingBeforeRect;
     Point resizingLimitTopLeft;
     Point resizingLimitBottomRight;
 
@@ -415,7 +415,7 @@ namespace RaldaDex
       editStartPoint = e.GetPosition(EditPanel);
 
       resizingType = adorner.PointToResizeType(editStartPoint);
-      resizingBeforRect = adorner.Rect;
+      resizingBeforeRect = adorner.Rect;
       // The picture's bounds in EditPanel coordinates are taken once at press time. Every resize
       // and move is clamped to them.
       resizingLimitTopLeft = EditingImage.TranslatePoint(new Point(0, 0), EditPanel);
@@ -458,7 +458,7 @@ namespace RaldaDex
       double horizontalChange = point.X - editStartPoint.X;
       double verticalChange = point.Y - editStartPoint.Y;
 
-      Rect newRect = resizingBeforRect;
+      Rect newRect = resizingBeforeRect;
 
       #region 名前付きローカル関数式メソッド定義
       // Each edge function changes only its own axis. Corner cases call two of them, and their
@@ -470,11 +470,11 @@ namespace RaldaDex
         {
           // The top edge stops at the picture's top, while the bottom edge stays where it was.
           newRect.Y = resizingLimitTopLeft.Y;
-          newRect.Height = resizingBeforRect.Bottom - resizingLimitTopLeft.Y;
+          newRect.Height = resizingBeforeRect.Bottom - resizingLimitTopLeft.Y;
         }
-        else if (newRect.Y + verticalChange > resizingBeforRect.Bottom)
+        else if (newRect.Y + verticalChange > resizingBeforeRect.Bottom)
         {
-          newRect.Y = resizingBeforRect.Bottom;
+          newRect.Y = resizingBeforeRect.Bottom;
           newRect.Height = 0;
         }
         else
@@ -485,14 +485,14 @@ namespace RaldaDex
       };
       Action ResizeBottom = () =>
       {
-        if (newRect.Bottom + verticalChange < resizingBeforRect.Y)
+        if (newRect.Bottom + verticalChange < resizingBeforeRect.Y)
         {
           newRect.Height = 0;
         }
         else if (newRect.Bottom + verticalChange > resizingLimitBottomRight.Y)
         {
           // The bottom edge stops at the picture's bottom.
-          newRect.Height = resizingLimitBottomRight.Y - resizingBeforRect.Y;
+          newRect.Height = resizingLimitBottomRight.Y - resizingBeforeRect.Y;
         }
         else
         {
@@ -504,11 +504,11 @@ namespace RaldaDex
         if (newRect.X + horizontalChange < resizingLimitTopLeft.X)
         {
           newRect.X = resizingLimitTopLeft.X;
-          newRect.Width = resizingBeforRect.Right - resizingLimitTopLeft.X;
+          newRect.Width = resizingBeforeRect.Right - resizingLimitTopLeft.X;
         }
-        else if (newRect.X + horizontalChange > resizingBeforRect.Right)
+        else if (newRect.X + horizontalChange > resizingBeforeRect.Right)
         {
-          newRect.X = resizingBeforRect.Right;
+          newRect.X = resizingBeforeRect.Right;
           newRect.Width = 0;
         }
         else
@@ -519,13 +519,13 @@ namespace RaldaDex
       };
       Action ResizeRight = () =>
       {
-        if (newRect.Right + horizontalChange < resizingBeforRect.X)
+        if (newRect.Right + horizontalChange < resizingBeforeRect.X)
         {
           newRect.Width = 0;
         }
         else if (newRect.Right + horizontalChange > resizingLimitBottomRight.X)
         {
-          newRect.Width = resizingLimitBottomRight.X - resizingBeforRect.X;
+          newRect.Width = resizingLimitBottomRight.X - resizingBeforeRect.X;
         }
         else
         {
@@ -620,7 +620,7 @@ namespace RaldaDex
         if (isResizing || isMoving)
         {
           // 矩形サイズの変更を揉み消す
-          adorner.Rect = resizingBeforRect;
+          adorner.Rect = resizingBeforeRect;
           ImageCoverAutoResize();
         }
         adorner.ReleaseMouseCapture();

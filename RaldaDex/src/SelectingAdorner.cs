@@ -49,10 +49,10 @@ namespace RaldaDex
             renderBrush = Brushes.Transparent;
 
             // Listens on the adorner itself, so it only fires where the adorner is hit-tested.
-            MouseMove += RectangleAdorner_MouseMove;
+            MouseMove += SelectingAdorner_MouseMove;
         }
 
-        private void RectangleAdorner_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
+        private void SelectingAdorner_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
         {
             // Leaves the cursor alone while the mouse is captured, so it keeps its shape during a
             // drag.
