@@ -177,7 +177,7 @@ namespace Mivofen.Mini.Forms
                 // FormWindowState values are Normal 0, Minimized 1 and Maximized 2, so a window
                 // saved while minimized reopens as Normal. A State of -1 skips restoring and keeps
                 // the designer's CenterScreen start.
-                FormWindowState state = config.State == 1 ? FormWindowState.Normal : (FormWindowState)config.State;
+                FormWindowState state = config.State == (int)FormWindowState.Minimized ? FormWindowState.Normal : (FormWindowState)config.State;
 
                 formLocationManager.Load(state, config.LocationX, config.LocationY, config.Width, config.Height);
             }
@@ -391,8 +391,8 @@ namespace Mivofen.Mini.Forms
             {
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
-                    EmployeeExport emp = new EmployeeExport(form.SelectedExportMode);
-                    emp.Execute(MncDataHeader.CollectionKeyName, MncDataHeader.CollectionName);
+                    EmployeeExport employeeExport = new EmployeeExport(form.SelectedExportMode);
+                    employeeExport.Execute(MncDataHeader.CollectionKeyName, MncDataHeader.CollectionName);
                 }
             }
         }
@@ -411,16 +411,16 @@ namespace Mivofen.Mini.Forms
                 return;
             }
 
-            using (D01040 form1 = new D01040())
+            using (D01040 d01040 = new D01040())
             {
-                if (form1.ShowDialog(this) == DialogResult.OK)
+                if (d01040.ShowDialog(this) == DialogResult.OK)
                 {
-                    using (D01070 form2 = new D01070(form1.SelectedImportMode, MncDataHeader))
+                    using (D01070 d01070 = new D01070(d01040.SelectedImportMode, MncDataHeader))
                     {
-                        form2.ShowDialog(this);
+                        d01070.ShowDialog(this);
                         // The list is reloaded only when D01070 reports that employees changed,
                         // whatever the dialog result.
-                        if (form2.EmployeeUpdate)
+                        if (d01070.EmployeeUpdate)
                         {
                             this.InitializeData();
                             this.NotifyControlChange();
@@ -802,35 +802,35 @@ namespace Mivofen.Mini.Forms
         /// ボタンが有効かを確認する
         /// </summary>
         /// <returns></returns>
-        private bool IsExecutable(object sender)
+        private bool IsExecutable(object control)
         {
             // Create and import need today within the period, both ends inclusive. Edit needs
             // exactly one selected row. Delete needs the period and at least one selected row.
             // Export needs at least one row shown after filtering. Any other control yields false.
-            if (sender == this.createButton)
+            if (control == this.createButton)
             {
                 // 新規
                 DateTime now = DateTime.Today;
                 return MncDataHeader.CollectionStartDate <= now && now <= MncDataHeader.CollectionEndDate;
             }
-            else if (sender == this.editButton)
+            else if (control == this.editButton)
             {
                 // 編集
                 return this.gridView.SelectedRows.Count == 1;
             }
-            else if (sender == this.deleteButton)
+            else if (control == this.deleteButton)
             {
                 // 削除
                 DateTime now = DateTime.Today;
                 return MncDataHeader.CollectionStartDate <= now && now <= MncDataHeader.CollectionEndDate
                     && this.gridView.SelectedRows.Count >= 1;
             }
-            else if (sender == this.exportButton)
+            else if (control == this.exportButton)
             {
                 // 出力
                 return this.gridView.Rows.Count >= 1;
             }
-            else if (sender == this.importButton)
+            else if (control == this.importButton)
             {
                 // 取込み
                 DateTime now = DateTime.Today;

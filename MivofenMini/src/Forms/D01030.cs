@@ -36,9 +36,9 @@ namespace Mivofen.Mini.Forms
                 this.gridView.Enabled = false;
             }
 
-            var tempControl = new TempManage();
+            var tempManage = new TempManage();
             string tempPath;
-            var result = tempControl.GetTempPath(out tempPath);
+            var result = tempManage.GetTempPath(out tempPath);
 
             //エラー抑止
             if (this.gridView != null)
@@ -176,9 +176,9 @@ namespace Mivofen.Mini.Forms
             using (new WaitCursor())
             {
                 employee = null;
-                var userData = (TccapBopMncEmployeeHeader)this.gridView.Rows[index].Tag;
-                var employeeKeyName = userData.EmployeeKeyName;
-                if (!BelmeNiaBopAccessLog.BeforeWriteMnc("データの編集", userData.Name + "の編集を開始しました。", true))
+                var employeeHeader = (TccapBopMncEmployeeHeader)this.gridView.Rows[index].Tag;
+                var employeeKeyName = employeeHeader.EmployeeKeyName;
+                if (!BelmeNiaBopAccessLog.BeforeWriteMnc("データの編集", employeeHeader.Name + "の編集を開始しました。", true))
                 {
                     return result;
                 }

@@ -33,7 +33,7 @@ namespace Mivofen.Mini.Forms
             this.imageList.Images.Add(Resources.CSV);
             this.imageList.Images.Add(Resources.Excel);
             this.listView.LargeImageList = this.imageList;
-            this.CreateEmployeeList();
+            this.CreateImportModeList();
         }
 
         private void okButton_Click(object sender, EventArgs e)
@@ -49,17 +49,17 @@ namespace Mivofen.Mini.Forms
             OnOK();
         }
 
-        private void CreateEmployeeList()
+        private void CreateImportModeList()
         {
             ListViewGroup group = new ListViewGroup("ファイルからインポート", HorizontalAlignment.Left);
             listView.Groups.Add(group);
 
-            ListViewItem item = new ListViewItem("CSVファイル", (int)0, group);
+            ListViewItem item = new ListViewItem("CSVファイル", 0, group);
             item.Tag = ImportMode.CSV;
             item.ToolTipText = "CSVファイルから、収集対象者情報をインポートします。";
             this.listView.Items.Add(item);
 
-            item = new ListViewItem("Excelファイル", (int)1, group);
+            item = new ListViewItem("Excelファイル", 1, group);
             item.Tag = ImportMode.Excel;
             item.ToolTipText = "Excelファイルから、収集対象者情報をインポートします。";
             this.listView.Items.Add(item);

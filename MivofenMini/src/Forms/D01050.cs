@@ -35,7 +35,7 @@ namespace Mivofen.Mini.Forms
             this.imageList.Images.Add(Resources.CSV);
             this.imageList.Images.Add(Resources.Excel);
             this.listView.LargeImageList = this.imageList;
-            this.CreateEmployeeList();
+            this.CreateExportModeList();
         }
 
         private void okButton_Click(object sender, EventArgs e)
@@ -48,7 +48,7 @@ namespace Mivofen.Mini.Forms
             OnOK();
         }
 
-        private void CreateEmployeeList()
+        private void CreateExportModeList()
         {
             ListViewGroup group = new ListViewGroup("ファイルへエクスポート", HorizontalAlignment.Left);
             listView.Groups.Add(group);
@@ -57,7 +57,7 @@ namespace Mivofen.Mini.Forms
             // list is empty and OK always shows DKMS_10450.
             if (BelmeNiaLoginManager.Instance.IsAvailableMncPlanetextExportService())
             {
-                ListViewItem item = new ListViewItem("CSVファイル", (int)0, group);
+                ListViewItem item = new ListViewItem("CSVファイル", 0, group);
                 item.Tag = ExportMode.CSV;
                 item.ToolTipText = "CSVファイル形式で、全ての収集対象者情報をエクスポートします。";
                 this.listView.Items.Add(item);

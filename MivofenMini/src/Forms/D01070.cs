@@ -30,7 +30,7 @@ namespace Mivofen.Mini.Forms {
         /// </summary>
         private class ListItemTuple : Tuple<int, TccapBopMncEmployee> {
 
-            public ListItemTuple(int item1, TccapBopMncEmployee item2) : base(item1, item2) {
+            public ListItemTuple(int rowIndex, TccapBopMncEmployee employee) : base(rowIndex, employee) {
             }
         }
         #endregion
@@ -88,7 +88,6 @@ namespace Mivofen.Mini.Forms {
                     // Column 2 holds the birth date as formatted text, so it is compared by the
                     // date value rather than by the displayed string.
                     case 2:
-                        compareResult = 0;
                         var xItem = ((ListItemTuple)x.Tag).Item2;
                         var yItem = ((ListItemTuple)y.Tag).Item2;
                         compareResult = DateUtility.Compare(((TccapBopMncEmployeeMaster)xItem).Self.BirthOfDate, ((TccapBopMncEmployeeMaster)yItem).Self.BirthOfDate);
@@ -556,11 +555,11 @@ namespace Mivofen.Mini.Forms {
         #endregion
 
         #region Import
-        private List<BelmeNiaEmployeeImportErrorInfo> Import(string collectionKeyName, List<TccapBopMncEmployee> employeeList, TccapBopMncEmpImportProcessingModeType type) {
+        private List<BelmeNiaEmployeeImportErrorInfo> Import(string collectionKeyName, List<TccapBopMncEmployee> employeeList, TccapBopMncEmpImportProcessingModeType processingMode) {
 
             var errorInfoList = new List<BelmeNiaEmployeeImportErrorInfo>();
 
-            //エクスポート件数を取得
+            //コミット件数を取得
             int commitCount;
             try {
                 // A missing or non-numeric commitCount setting makes int.Parse throw. The error
@@ -586,12 +585,12 @@ namespace Mivofen.Mini.Forms {
                     // Only the first batch may run as DeleteAndAdd. Later batches switch to
                     // RemoveAndAdd so that each batch does not wipe the people added by the
                     // batches before it.
-                    if (runCount != 0 && type == TccapBopMncEmpImportProcessingModeType.DeleteAndAdd) {
+                    if (runCount != 0 && processingMode == TccapBopMncEmpImportProcessingModeType.DeleteAndAdd) {
                         //2処理目以降は「削除後に取り込む」処理は不可
-                        type = TccapBopMncEmpImportProcessingModeType.RemoveAndAdd;
+                        processingMode = TccapBopMncEmpImportProcessingModeType.RemoveAndAdd;
                     }
 
-                    var errors = miniService.ImportEmployeeInfo(collectionKeyName, valueList, type);
+                    var errors = miniService.ImportEmployeeInfo(collectionKeyName, valueList, processingMode);
 
                     // DataIndex is an index into the current batch (valueList), not into the full
                     // employeeList, so rows are resolved against the batch that was sent.

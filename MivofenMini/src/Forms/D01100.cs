@@ -82,7 +82,7 @@ namespace Mivofen.Mini.Forms
 					= (RenratiaClient.Bop.MnCollection.Data.TccapBopMncEmployeeHeader)this.gridView.Rows[index].Tag;
 
 				//従業員キー
-				string employkKey = targetEmployee.EmployeeKeyName;
+				string employeeKeyName = targetEmployee.EmployeeKeyName;
 
 				//監査ログの書き込み
 				if(! BelmeNiaBopAccessLog.BeforeWriteMnc("データの表示", targetEmployee.Name + "の情報を表示しました。", true)) return false;
@@ -97,14 +97,14 @@ namespace Mivofen.Mini.Forms
 					// number confirmation and are passed to Convert in that order; Convert takes
 					// them by position.
 					employee
-						= Mivofen.Mini.Utility.EmployeeDialogUtility.Convert(employkKey,
-						bop.GetEmployeeInfo(this.collectionKeyName, employkKey),
+						= Mivofen.Mini.Utility.EmployeeDialogUtility.Convert(employeeKeyName,
+						bop.GetEmployeeInfo(this.collectionKeyName, employeeKeyName),
 						bop.GetEmployeeDocument(this.collectionKeyName,
-						employkKey, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationFrontSide),
+						employeeKeyName, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationFrontSide),
 						bop.GetEmployeeDocument(this.collectionKeyName,
-						employkKey, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationBackSide),
+						employeeKeyName, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.IdentificationBackSide),
 						bop.GetEmployeeDocument(this.collectionKeyName,
-						employkKey, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.ConfirmationOfIdentificationNumber));
+						employeeKeyName, RenratiaClient.Bop.MnCollection.Data.TccapBopMncDocumentType.ConfirmationOfIdentificationNumber));
 
 					//成功した
 					return true;
@@ -113,8 +113,7 @@ namespace Mivofen.Mini.Forms
 				{
 					// A missing record means the employee may have been deleted since the list was
 					// built, so IsUpdate is set to have the list redrawn.
-					MsgId errorCode = MsgId.DKMS_20180;
-					BelmeNiaMessage.Show(this, errorCode);
+					BelmeNiaMessage.Show(this, MsgId.DKMS_20180);
 
 					//再描画する ※削除されているかもしれないので
 					this.IsUpdate = true;

@@ -1298,12 +1298,12 @@ namespace Mivofen.Mini.Forms
         /// </summary>
         private void EntryDateKindCheckedChanged()
         {
-            var baseDateSearch = (DateTermFilterKind)this.entryDateKindPanel.GetCheckedRadioButtonTag();
-            this.entryDateStartDateTimePicker.Enabled = baseDateSearch != DateTermFilterKind.All;
+            var dateTermKind = (DateTermFilterKind)this.entryDateKindPanel.GetCheckedRadioButtonTag();
+            this.entryDateStartDateTimePicker.Enabled = dateTermKind != DateTermFilterKind.All;
             // The end picker and the range label are used only for Between. ThisDay uses the start
             // picker alone.
-            this.entryDateLabel.Enabled = baseDateSearch == DateTermFilterKind.Between;
-            this.entryDateEndDateTimePicker.Enabled = baseDateSearch == DateTermFilterKind.Between;
+            this.entryDateLabel.Enabled = dateTermKind == DateTermFilterKind.Between;
+            this.entryDateEndDateTimePicker.Enabled = dateTermKind == DateTermFilterKind.Between;
         }
 
         /// <summary>
@@ -1311,11 +1311,11 @@ namespace Mivofen.Mini.Forms
         /// </summary>
         private void UpdateDateKindCheckedChanged()
         {
-            var baseDateSearch = (DateTermFilterKind)this.updateDateKindPanel.GetCheckedRadioButtonTag();
+            var dateTermKind = (DateTermFilterKind)this.updateDateKindPanel.GetCheckedRadioButtonTag();
 
-            this.updateDateStartDateTimePicker.Enabled = baseDateSearch != DateTermFilterKind.All;
-            this.updateDateLabel.Enabled = baseDateSearch == DateTermFilterKind.Between;
-            this.updateDateEndDateTimePicker.Enabled = baseDateSearch == DateTermFilterKind.Between;
+            this.updateDateStartDateTimePicker.Enabled = dateTermKind != DateTermFilterKind.All;
+            this.updateDateLabel.Enabled = dateTermKind == DateTermFilterKind.Between;
+            this.updateDateEndDateTimePicker.Enabled = dateTermKind == DateTermFilterKind.Between;
         }
 
         /// <summary>

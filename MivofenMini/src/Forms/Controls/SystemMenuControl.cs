@@ -97,10 +97,8 @@ namespace Mivofen.Mini.Forms.Controls
         public bool AddMenu(string menuName, uint id,
             EventHandler eventHandler)
         {
-            IntPtr menu = GetSystemMenu(this.systemMenuHandle, false);
-
             MENUITEMINFO mii = new MENUITEMINFO();
-            mii.cbSize = (uint)Marshal.SizeOf(typeof(MENUITEMINFO));
+            mii.cbSize = MENUITEMINFO.sizeOf;
             mii.fMask = MIIM_STRING | MIIM_ID;
             mii.fType = MFT_STRING;
             mii.fState = 0;
@@ -131,7 +129,7 @@ namespace Mivofen.Mini.Forms.Controls
         public bool AddSeparator()
         {
             MENUITEMINFO mii = new MENUITEMINFO();
-            mii.cbSize = (uint)Marshal.SizeOf(typeof(MENUITEMINFO));
+            mii.cbSize = MENUITEMINFO.sizeOf;
             mii.fMask = MIIM_FTYPE;
             mii.fType = MFT_SEPARATOR;
             mii.fState = 0;
