@@ -343,13 +343,13 @@ namespace Mivofen.Mini
             // Errors are swallowed. A missing personal information file does not block sign-in.
             try
             {
-                var sut = TcfdlDownloadManager.GetInstance();              
+                var downloadManager = TcfdlDownloadManager.GetInstance();              
                 // A proxy is used only when an address is given. The transfer size is 262144 bytes
                 // (1024 * 256).
-                sut.Initialize(!string.IsNullOrWhiteSpace(proxyAddress), proxyAddress, proxyUserId, proxyPassword, proxyDomain, this.TransferSize);
-                sut.Login(this.fdlServerUrl, DownloadName, ClientSystemKey, userKeyName, loginKey);
+                downloadManager.Initialize(!string.IsNullOrWhiteSpace(proxyAddress), proxyAddress, proxyUserId, proxyPassword, proxyDomain, this.TransferSize);
+                downloadManager.Login(this.fdlServerUrl, DownloadName, ClientSystemKey, userKeyName, loginKey);
                 // Saved next to the executable, replacing any existing copy.
-                sut.DownloadFile(Common.Statics.PersonalInfoFileName, Path.Combine(Application.StartupPath, Common.Statics.PersonalInfoFileName), TcfdlOverWriteType.Overwrite);
+                downloadManager.DownloadFile(Common.Statics.PersonalInfoFileName, Path.Combine(Application.StartupPath, Common.Statics.PersonalInfoFileName), TcfdlOverWriteType.Overwrite);
             }
             catch
             {

@@ -76,8 +76,8 @@ namespace Mivofen.Mini.Config
             // If dataFolderPath is missing from the app settings, Path.Combine throws on the null,
             // and the error surfaces from the Instance getter. An absolute setting replaces
             // StartupPath.
-            string temp = ConfigurationManager.AppSettings["dataFolderPath"];
-            dataFolder = Path.Combine(Application.StartupPath, temp);
+            string dataFolderPath = ConfigurationManager.AppSettings["dataFolderPath"];
+            dataFolder = Path.Combine(Application.StartupPath, dataFolderPath);
 
             // 格納ディレクトリがなければ生成する
             if (!Directory.Exists(dataFolder))
@@ -257,11 +257,11 @@ namespace Mivofen.Mini.Config
             }
             if (!String.IsNullOrEmpty(config.LoginInfo.LoginId))
             {
-                string loginCd = DataEncrypter(config.LoginInfo.LoginId, key);
-                config.LoginInfo.LoginId = loginCd;
+                string loginId = DataEncrypter(config.LoginInfo.LoginId, key);
+                config.LoginInfo.LoginId = loginId;
             }
 
-            // NetwprkInfo
+            // NetworkInfo
             if (!String.IsNullOrEmpty(config.NetworkInfo.Proxy))
             {
                 string proxy = DataEncrypter(config.NetworkInfo.Proxy, key);
@@ -341,7 +341,7 @@ namespace Mivofen.Mini.Config
                 config.LoginInfo.LoginId = loginId;
             }
 
-            // NetwprkInfo
+            // NetworkInfo
             if (!String.IsNullOrEmpty(config.NetworkInfo.Proxy))
             {
                 string proxy = DataDecrypter(config.NetworkInfo.Proxy, key);

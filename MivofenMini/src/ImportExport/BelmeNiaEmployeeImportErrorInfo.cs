@@ -36,25 +36,25 @@ namespace Mivofen.Mini.ImportExport
         }
         public String ErrorDetail { get; set; }
 
-        public BelmeNiaEmployeeImportErrorInfo(String code, String name, DateTime? date, BelmeNiaImportErrorType category, String detail)
+        public BelmeNiaEmployeeImportErrorInfo(String code, String name, DateTime? dateOfBirth, BelmeNiaImportErrorType category, String detail)
         {
-            this.Initialize(code, name, date, category, detail);
+            this.Initialize(code, name, dateOfBirth, category, detail);
         }
 
         /// <summary>
         /// Accepts the service-side error type and maps it onto BelmeNiaImportErrorType through
         /// ConvertEnum, so both enums must keep matching members.
         /// </summary>
-        public BelmeNiaEmployeeImportErrorInfo(String code, String name, DateTime? date, TccapBopImportErrorType category, String detail)
+        public BelmeNiaEmployeeImportErrorInfo(String code, String name, DateTime? dateOfBirth, TccapBopImportErrorType category, String detail)
         {
-            this.Initialize(code, name, date, DkCommonUtility.ConvertEnum<TccapBopImportErrorType, BelmeNiaImportErrorType>(category), detail);
+            this.Initialize(code, name, dateOfBirth, DkCommonUtility.ConvertEnum<TccapBopImportErrorType, BelmeNiaImportErrorType>(category), detail);
         }
 
-        private void Initialize(String code, String name, DateTime? date, BelmeNiaImportErrorType category, String detail)
+        private void Initialize(String code, String name, DateTime? dateOfBirth, BelmeNiaImportErrorType category, String detail)
         {
             this.Code = code;
             this.Name = name;
-            this.DateOfBirth = date;
+            this.DateOfBirth = dateOfBirth;
             this.ErrorCategory = category;
             this.ErrorDetail = detail;
         }

@@ -37,7 +37,7 @@ namespace Mivofen.Mini.ImportExport
             {
                 // Each row has one slot per item in the same order as items; columns that are
                 // skipped stay null.
-                object[] objectArray = new object[this.items.Count];
+                object[] line = new object[this.items.Count];
 
                 foreach (var data in this.items.Select((value, index) => new { value = value, index = index }))
                 {
@@ -55,7 +55,7 @@ namespace Mivofen.Mini.ImportExport
                             continue;
                         }
 
-                        objectArray[data.index] = ReflectionUtility.GetValue(employee, data.value.PropertyName);
+                        line[data.index] = ReflectionUtility.GetValue(employee, data.value.PropertyName);
                     }
                     catch
                     {
@@ -63,7 +63,7 @@ namespace Mivofen.Mini.ImportExport
                     }
                 }
 
-                this.lineList.Add(objectArray);
+                this.lineList.Add(line);
             }
         }
 
@@ -74,9 +74,7 @@ namespace Mivofen.Mini.ImportExport
         public List<TccapBopMncEmployee> GetEmployeeList()
         {
             List<TccapBopMncEmployee> employees = new List<TccapBopMncEmployee>();
-            object[] value;
-
-            foreach (var data in this.lineList)
+            foreach (var line in this.lineList)
             {
                 TccapBopMncEmployee employee = new TccapBopMncEmployee();
                 employee.Self = new TccapBopMncEmployeeSelf();
@@ -91,17 +89,14 @@ namespace Mivofen.Mini.ImportExport
 
                 // Only the mapped columns are read. The key is the column in the row and the value
                 // is the position in items. A null cell would throw on ToString.
-                foreach (var dataOne in this.indexDictionary)
+                foreach (var column in this.indexDictionary)
                 {
-                    //データ行のデータを取り出す
-                    value = data;
-
                     //項目配列から項目を取り出す
-                    var item = this.items[dataOne.Value];
+                    var item = this.items[column.Value];
 
-                    var set = base.GetValue(item, value[dataOne.Key].ToString());
+                    var value = base.GetValue(item, line[column.Key].ToString());
 
-                    ReflectionUtility.SetValue(employee, item.PropertyName, set);
+                    ReflectionUtility.SetValue(employee, item.PropertyName, value);
                 }
 
                 //配偶者の情報が設定されていない場合はnullを設定しておく

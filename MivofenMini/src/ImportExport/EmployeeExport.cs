@@ -84,19 +84,19 @@ namespace Mivofen.Mini.ImportExport
 
                         // ログ出力
                         //指定した要領でのエクスポート処理
-                        string modeName;
+                        string description;
                         switch (this.mode)
                         {
                             case ExportMode.CSV:
-                                modeName = "CSVファイルへのエクスポート処理が完了しました。";
+                                description = "CSVファイルへのエクスポート処理が完了しました。";
                                 break;
                             default:
-                                modeName = string.Empty;
+                                description = string.Empty;
                                 break;
                         }
                         // The access log is written only after the file has been written
                         // successfully.
-                        BelmeNiaBopAccessLog.AfterWriteMnc("対象者情報のエクスポート", modeName, true);
+                        BelmeNiaBopAccessLog.AfterWriteMnc("対象者情報のエクスポート", description, true);
                     }
 
                     BelmeNiaMessage.Show(MsgId.DKMS_20100);
@@ -117,15 +117,13 @@ namespace Mivofen.Mini.ImportExport
         /// <returns>作成データ</returns>
         private String[,] WriteData(string collectionKeyName)
         {
-            List<String> strArray = new List<String>();
-
             // 対象のデータの取得 //
             TccapBopMiniService service = BelmeNiaLoginManager.Instance.GetBopMiniService();
-            List<TccapBopMncEmployee> employee = service.ExportEmployeeInfo(collectionKeyName);
+            List<TccapBopMncEmployee> employees = service.ExportEmployeeInfo(collectionKeyName);
 
             // Rows are sorted by code and then by name. Empty values sort last, so rows without a
             // code come after all coded rows.
-            employee.Sort(delegate(TccapBopMncEmployee data1, TccapBopMncEmployee data2)
+            employees.Sort(delegate(TccapBopMncEmployee data1, TccapBopMncEmployee data2)
             {
                 int comparison = StringUtility.CompareWithEmptyBehind(data1.Self.Code, data2.Self.Code);
 
@@ -137,11 +135,11 @@ namespace Mivofen.Mini.ImportExport
                 return comparison;
             });
 
-            BelmeNiaEmployeeManage emp = new BelmeNiaEmployeeManage();
-            emp.Initialize(employee.ToArray());
+            BelmeNiaEmployeeManage employeeManage = new BelmeNiaEmployeeManage();
+            employeeManage.Initialize(employees.ToArray());
 
             // Passing true tells the base class the output is CSV.
-            return emp.WriteData(this.mode == ExportMode.CSV);
+            return employeeManage.WriteData(this.mode == ExportMode.CSV);
         }
 
         /// <summary>
@@ -153,18 +151,18 @@ namespace Mivofen.Mini.ImportExport
         {
             List<String> lineList = new List<String>();
 
-            for (int index1 = 0; index1 < value.GetLength(0); index1++)
+            for (int rowIndex = 0; rowIndex < value.GetLength(0); rowIndex++)
             {
-                List<String> strList = new List<String>();
+                List<String> cellList = new List<String>();
 
-                for (int index2 = 0; index2 < value.GetLength(1); index2++)
+                for (int columnIndex = 0; columnIndex < value.GetLength(1); columnIndex++)
                 {
-                    strList.Add(value[index1, index2]);
+                    cellList.Add(value[rowIndex, columnIndex]);
                 }
 
                 // The cells come from WriteData(true) as CSV cells already (a value with a comma,
                 // quote or line break is quoted there), so they are joined with commas as they are.
-                lineList.Add(String.Join(",", strList.ToArray()));
+                lineList.Add(String.Join(",", cellList.ToArray()));
             }
 
             // Rows are separated by CRLF, and there is no newline after the last row.

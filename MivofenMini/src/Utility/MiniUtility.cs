@@ -99,16 +99,16 @@ namespace Mivofen.Mini.Utility
                 number /= 10;
             }
 
-            var rem = sum % 11;
+            var remainder = sum % 11;
 
-            var checkDigit2 = 0;
+            var expectedCheckDigit = 0;
 
-            if (rem > 1)
+            if (remainder > 1)
             {
-                checkDigit2 = 11 - rem;
+                expectedCheckDigit = 11 - remainder;
             }
 
-            return checkDigit == checkDigit2;
+            return checkDigit == expectedCheckDigit;
         }
 
     }

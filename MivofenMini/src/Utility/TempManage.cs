@@ -78,7 +78,7 @@ namespace Mivofen.Mini.Utility
             }
 
             // データ保存用のテンポラリフォルダを削除する実行ファイルのパスを取得する
-            var cleanerModuleName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), TempCleanerModuleName);
+            var cleanerModulePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), TempCleanerModuleName);
 
             // 実行ファイルの引数を作る
             var args = string.Format("{0} \"{1}\"", Process.GetCurrentProcess().Id, tzTempPath);
@@ -86,7 +86,7 @@ namespace Mivofen.Mini.Utility
             var shellExecute = new TccomShellExecute(IntPtr.Zero);
 
             // 外部プロセスを自動削除用に起動する
-            shellExecute.ExecuteWithMonitor(new ProcessStartInfo(cleanerModuleName, args)
+            shellExecute.ExecuteWithMonitor(new ProcessStartInfo(cleanerModulePath, args)
             {
                 WindowStyle = ProcessWindowStyle.Hidden,
             });
